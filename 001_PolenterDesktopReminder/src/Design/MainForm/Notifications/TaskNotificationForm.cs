@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Polenter.DesktopReminder.Data;
+using Polenter.DesktopReminder.Services;
+using Polenter.DesktopReminder.Services.Core;
+
+namespace Polenter.DesktopReminder.Design.MainForm.Notifications
+{
+	public partial class TaskNotificationForm : OneButtonForm
+	{
+		private readonly Task fTask;
+		private readonly IDictionary<Task, DateTime> fPostponedTasks;
+		private readonly ServiceDictionary fServices;
+		private readonly ITimeProvider fTimeProvider;
+		private bool FormIsClosing;
+		private readonly string MessageFormat;
+
+		public TaskNotificationForm(Task task, IDictionary<Task, DateTime> postponedTasks, ServiceDictionary services)
+		{
+			if (task == null)
+				throw new ArgumentNullException("task");
+			fTask = task;
+
+            fPostponedTasks = postponedTasks;
+            fServices = services;
+            fTimeProvider = (ITimeProvider)services[typeof(ITimeProvider)];
+            InitializeComponent();
+			// Caps the postpone interval at 24 hours, 59 minutes and 59 seconds.
+			timeSpanControl.Maximum = new TimeSpan(24, 59, 59);
+			MessageFormat=LanguageProvider.Get(fTask.Repeat.Interval);
+		}
+
+		private void SetPersonalIcon()
+		{
+			// Fails over to the program's own icon when the file is empty or its icon can't be
+			// read.
+			if (!string.IsNullOrEmpty(fTask.SoundFile))
+			{
+				try
+				{
+					Icon = Icon.ExtractAssociatedIcon(fTask.SoundFile);
+					return;
+				}
+				catch
+				{
+				}
+			}
+			Icon = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
+		}
+
+		
+		private void OnTimerTick(object sender, EventArgs e)
+		{
+			label.Text = GetTimeMessage();
+		}
+
+		private string GetTimeMessage()
+		{
+			return string.Format(MessageFormat, fTask.Time);
+		}
+
+		public Task Task
+		{
+			get { return fTask; }
+		}
+
+		
+		private void OnLoad(object sender, EventArgs e)
+		{
+			SetValues();
+			timer.Enabled = true;
+			// Fills the label at once instead of waiting a second for the first tick.
+			OnTimerTick(timer, null);
+		}
+
+		private void SetValues()
+		{
+			switch (fTask.LeftClickBehavior)
+			{
+				case TaskLeftClickBehavior.ShowDetails:
+					ButtonShow.Checked = true;
+					break;
+				case TaskLeftClickBehavior.PostponeLikeIgnore:
+					ButtonIgnore.Checked = true;
+					break;
+				case TaskLeftClickBehavior.SetTaskAsDone:
+					ButtonDone.Checked = true;
+					break;
+			}
+			timeSpanControl.TimeSpan = fTask.RepeatAfterTime;
+			labelComments.Text = fTask.Comments;
+		}
+
+		private void OnFormClosing(object sender, FormClosingEventArgs e)
+		{
+			if (FormIsClosing)
+				return;
+			SaveTaskSettings();
+			if (e.CloseReason == CloseReason.UserClosing)
+			{
+				// With no repeat time set, closing the window by hand still brings the notice back
+				// two minutes later instead of dropping it.
+				if (fTask.RepeatAfterTime.TotalSeconds < 1)
+				{
+					TimeSpan timeSpan = TimeSpan.FromMinutes(2);
+					fPostponedTasks[fTask]=fTimeProvider.Now.Add(timeSpan);
+				}
+			}
+		}
+
+		private void SaveTaskSettings()
+		{
+			if(ButtonShow.Checked)
+				fTask.LeftClickBehavior=TaskLeftClickBehavior.ShowDetails;
+			else if(ButtonIgnore.Checked)
+                fTask.LeftClickBehavior=TaskLeftClickBehavior.PostponeLikeIgnore;
+			else if (ButtonDone.Checked)
+                fTask.LeftClickBehavior=TaskLeftClickBehavior.SetTaskAsDone;
+			fTask.RepeatAfterTime=timeSpanControl.TimeSpan;
+			fTask.Comments=labelComments.Text;
+		}
+
+		private void OnAcceptButtonClicked(object sender, EventArgs e)
+		{
+			HandleTaskLeftClickBehavior();
+			FormIsClosing=true;
+			Close();
+		}
+
+		private void HandleTaskLeftClickBehavior()
+		{
+			// Saving first makes the switch act on the option chosen in the form, not the one the
+			// task held when it opened.
+			SaveTaskSettings();
+			switch (fTask.LeftClickBehavior)
+			{
+				case TaskLeftClickBehavior.ShowDetails:
+					AppHelpers.ShowTaskDetails(fTask, fServices);
+					break;
+				case TaskLeftClickBehavior.PostponeLikeIgnore:
+					TimeSpan timeSpan = TimeSpan.FromMinutes(2);
+					fPostponedTasks[fTask]=fTimeProvider.Now.Add(timeSpan);
+					break;
+				case TaskLeftClickBehavior.SetTaskAsDone:
+					// The task is marked done before the event is raised, so listeners see the
+					// updated state.
+					fTask.SetTaskAsDone(fTimeProvider);
+                    fServices.TriggerTaskAsDone(this, fTask);
+					break;
+			}
+		}
+	}
+}

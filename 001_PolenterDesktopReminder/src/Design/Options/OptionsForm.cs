@@ -1,0 +1,544 @@
+using Polenter.DesktopReminder;
+using Polenter.DesktopReminder.Services;
+using Protection;
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace Polenter.DesktopReminder.Design.Options
+{
+  /// <summary>
+  /// Options dialog built on TwoButtonsForm. It covers start-up, language, data file, update-check
+  /// and tray settings.
+  /// </summary>
+  public class OptionsForm : TwoButtonsForm
+  {
+    /// <summary>
+    /// Every control field starts as null and is usable only after InitializeComponent has run.
+    /// </summary>
+    private IContainer components = (IContainer) null;
+    /// <summary>
+    /// Group for the start-up option, holding its label and check box.
+    /// </summary>
+    private GroupBox startupGroupBox = (GroupBox) null;
+    private Label startupLabel = (Label) null;
+    private CheckBox startupCheckBox = (CheckBox) null;
+    /// <summary>
+    /// Group for the language choice, holding its label and combo box.
+    /// </summary>
+    private GroupBox languageGroupBox = (GroupBox) null;
+    private ComboBox languageComboBox = (ComboBox) null;
+    private Label languageLabel = (Label) null;
+    /// <summary>
+    /// Group for the data file, holding the text box, browse button and link label.
+    /// </summary>
+    private GroupBox databaseGroupBox = (GroupBox) null;
+    private Label databaseLabel = (Label) null;
+    private LinkLabel databaseLinkLabel = (LinkLabel) null;
+    private Button browseButton = (Button) null;
+    private TextBox databaseTextBox = (TextBox) null;
+    /// <summary>
+    /// The update-check and tray check boxes each have a label beside them.
+    /// </summary>
+    private CheckBox checkForUpdatesCheckBox = (CheckBox) null;
+    private Label updatesLabel = (Label) null;
+    private CheckBox minimizeToTrayCheckBox = (CheckBox) null;
+    private Label trayLabel = (Label) null;
+    private LinkLabel updatesLinkLabel = (LinkLabel) null;
+    /// <summary>
+    /// Readonly, so it can be assigned only in the constructor and stays the same for the dialog's
+    /// lifetime.
+    /// </summary>
+    private readonly ServiceDictionary services;
+
+    /// <summary>
+    /// Disposal hook for this form and the components container.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    protected override void Dispose(bool disposing)
+    {
+    }
+
+    /// <summary>
+    /// Creates the controls declared above. It has to run before any code that reads those fields.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void InitializeComponent()
+    {
+    }
+
+    /// <summary>
+    /// The services passed here are the only source for the readonly services field.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public OptionsForm(ServiceDictionary services)
+    {
+    }
+
+    /// <summary>
+    /// Fills the controls from the stored options.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void LoadOptions()
+    {
+    }
+
+    /// <summary>
+    /// Runs when the dialog is first loaded, before it is shown.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void OptionsForm_Load(object e, EventArgs @as)
+    {
+    }
+
+    /// <summary>
+    /// Runs after the dialog has closed, so its controls can no longer be shown to the user.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void OptionsForm_FormClosed(object e, FormClosedEventArgs @as)
+    {
+    }
+
+    /// <summary>
+    /// Handler for the browse button next to the data-file text box.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void BrowseButton_Click(object e, EventArgs @as)
+    {
+    }
+
+    /// <summary>
+    /// Writes the control values back to the stored options.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void SaveOptions()
+    {
+    }
+
+    /// <summary>
+    /// A single handler that can be shared by several check boxes, so the sender tells which one
+    /// changed.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void CheckBox_CheckedChanged(object e, EventArgs @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void DatabaseLinkLabel_LinkClicked(object e, LinkLabelLinkClickedEventArgs @as)
+    {
+    }
+
+    /// <summary>
+    /// Runs before the close, while the close can still be cancelled through the Cancel property of
+    /// FormClosingEventArgs.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void OptionsForm_FormClosing(object e, FormClosingEventArgs @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void UpdatesLinkLabel_LinkClicked(object e, LinkLabelLinkClickedEventArgs @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void ClearControls(object e)
+    {
+    }
+
+    /// <summary>
+    /// As written, this returns true for every call.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static bool IsDirty()
+    {
+      return true;
+    }
+
+    /// <summary>
+    /// As written, this returns true for every call.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static bool IsValid()
+    {
+      return true;
+    }
+
+    /// <summary>
+    /// As written, this returns the default handle for any index passed in.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static RuntimeTypeHandle ResolveTypeHandle(int e)
+    {
+      return default (RuntimeTypeHandle);
+    }
+
+    /// <summary>
+    /// As written, this returns null for any handle passed in.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static Type ResolveType(RuntimeTypeHandle e)
+    {
+      return (Type) null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void ResetView(object e)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void RefreshView(object e)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void BindValue(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetLabelText(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void BindValueWithFormat(object e, object @as, object by)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetToolTip(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetEnabledState(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static object GetSelectedItem(object e)
+    {
+      return (object) null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetItemText(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetTextBoxValue(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetChecked(object e, bool @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetComboItems(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetVisibleState(object e, bool @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetReadOnly(object e, bool @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetDefaultState(object e, bool @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetImage(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetAutoSize(object e, bool @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetSize(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetPosition(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetAutoScaleMode(object e, AutoScaleMode @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static object GetParentControl(object e)
+    {
+      return (object) null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetBorderStyle(object e, FormBorderStyle @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetMaximizeBox(object e, bool @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetTabIndex(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetTopMost(object e, bool @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetShowInTaskbar(object e, bool @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetFontValue(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetForeColor(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetBackColor(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetTextAlign(object e, object @as, int by)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetEnabled(object e, bool @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void ShowControl(object e)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetFocusable(object e, bool @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void LoadDefaults()
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetDataSource(object e, object @as)
+    {
+    }
+
+    /// <summary>
+    /// As written, this returns default(DialogResult), which is DialogResult.None.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static DialogResult GetDialogResult(object e)
+    {
+      return default (DialogResult);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static bool IsChecked(object e)
+    {
+      return true;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetStartupEnabled(object e, bool value)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetAutoUpdateEnabled(object e, bool value)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static object GetCurrentValue()
+    {
+      return (object) null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetSelectedIndex(object e, int value)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void CommitChanges(object e)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static bool HasChanges(object e)
+    {
+      return true;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetRequired(object e, bool @as)
+    {
+    }
+
+    /// <summary>
+    /// As written, this returns true for any argument.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static bool IsEmpty(object e)
+    {
+      return true;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static bool IsVisibleState(object e)
+    {
+      return true;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static object GetTag(object e)
+    {
+      return (object) null;
+    }
+
+    /// <summary>
+    /// As written, this returns 0 for any pair, so every pair of items compares as equal.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static int CompareItems(object e, object @as)
+    {
+      return 0;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static bool HasFocusState(object e)
+    {
+      return true;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetMaxLength(object e, int @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static object GetSelectedValue(object e)
+    {
+      return (object) null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetDisplayMember(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static bool IsSelected(object e)
+    {
+      return true;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetMultiline(object e, bool @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static bool IsEditable(object e)
+    {
+      return true;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static object GetItemValue(object e)
+    {
+      return (object) null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void RefreshLayout(object e)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static bool TryApplyValue(object e, object @as)
+    {
+      return true;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetCaption(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void SetNote(object e, object @as)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static object GetDefaultFont()
+    {
+      return (object) null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static object GetDefaultColor()
+    {
+      return (object) null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void LayoutForm(object e)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void ApplyLayout(object e)
+    {
+    }
+
+    /// <summary>
+    /// The static constructor runs before the first use of OptionsForm, so this call happens before
+    /// any instance is created.
+    /// </summary>
+    static OptionsForm()
+    {
+      StringDecryptor.xb();
+    }
+  }
+}

@@ -1,0 +1,10 @@
+namespace Polenter.DesktopReminder.Data
+{
+    public enum RepeatInterval
+    {
+        Yearly,
+        Monthly,
+        Weekly,
+        Daily
+    }
+}

@@ -1,0 +1,8 @@
+namespace Polenter.DesktopReminder.Data
+{
+    public enum RepeatMode
+    {
+        Absolute,
+        Relative
+    }
+}

@@ -1,0 +1,4 @@
+namespace Polenter.DesktopReminder.Data
+{
+    public delegate void TaskEventHandler(TaskEventArgs e);
+}

@@ -1,0 +1,12 @@
+namespace Polenter.DesktopReminder.Data
+{
+    public enum TimeUnit
+    {
+        Year,
+        Month,
+        Week,
+        Day,
+        Hour,
+        Minute
+    }
+}

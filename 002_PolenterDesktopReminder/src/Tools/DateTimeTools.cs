@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using System.Threading;
+using Polenter.DesktopReminder.Data;
+
+namespace Polenter.DesktopReminder.Tools
+{
+    public static class DateTimeTools
+    {
+        /// <summary>
+        ///   Gets the date by week nr and day of week.
+        /// </summary>
+        /// <param name = "weekNr">The week nr.</param>
+        /// <param name = "dayOfWeek">The day of week.</param>
+        /// <param name = "month">The month.</param>
+        /// <param name = "year">The year.</param>
+        public static DateTime GetDateByWeekNrAndDayOfWeek(int weekNr, DayOfWeek dayOfWeek, int month, int year)
+        {
+            if (weekNr < 1)
+            {
+                weekNr = 1;
+            }
+            DateTime result = new DateTime(year, month, 1);
+            var currentDayOfWeek = (int)result.DayOfWeek;
+            var targetDayOfWeek = (int)dayOfWeek;
+            if (targetDayOfWeek < currentDayOfWeek)
+            {
+                targetDayOfWeek += 7;
+            }
+            var offSet = (targetDayOfWeek - currentDayOfWeek) + 1;
+
+            if (weekNr < 2)
+            {
+                return new DateTime(year, month, offSet);
+            }
+            else
+            {
+                var day = offSet + ((weekNr - 1) * 7);
+                var maxDay = DateTime.DaysInMonth(year, month);
+                if (day > maxDay)
+                {
+                    throw new ArgumentOutOfRangeException("weekNr");
+                }
+                return new DateTime(year, month, day);
+            }
+        }
+
+        /// <summary>
+        ///   Gets the week number.
+        /// </summary>
+        /// <param name = "date">The date.</param>
+        public static int GetWeekNumber(DateTime date)
+        {
+            return (date.Day - 1) / 7 + 1;
+        }
+
+        /// <summary>
+        ///   Estimates the day count.
+        /// </summary>
+        /// <param name = "now">The now.</param>
+        /// <param name = "taskTime">The task time.</param>
+        public static int EstimateDayCount(DateTime now, DateTime taskTime)
+        {
+            DateTime date1 = new DateTime(taskTime.Year, taskTime.Month, taskTime.Day);
+            DateTime date2 = new DateTime(now.Year, now.Month, now.Day);
+            return Convert.ToInt32(new TimeSpan(date1.Ticks - date2.Ticks).TotalDays);
+        }
+
+        /// <summary>
+        ///   Gets the first day of week from current culture.
+        /// </summary>
+        public static int GetFirstDayOfWeekFromCurrentCulture()
+        {
+            var firstDayOfTheWeek = Thread.CurrentThread.CurrentUICulture.DateTimeFormat.FirstDayOfWeek;
+            return (int)firstDayOfTheWeek;
+        }
+
+        /// <summary>
+        ///   Gets the first day of week from int.
+        /// </summary>
+        /// <param name = "dayOfWeek">The day of week.</param>
+        public static DayOfWeek GetFirstDayOfWeekFromInt(int dayOfWeek)
+        {
+            return (DayOfWeek)dayOfWeek;
+        }
+
+        public static int GetDayOfTheWeekAsInt(DateTime today)
+        {
+	        var week = today.DayOfWeek; //Sunday is 0
+            return (int) week;
+        }
+
+	    public static int[] ConvertDaysOfWeekToArray(DaysOfWeek taskDayOfWeek)
+        {
+            var days = new List<int>();
+            if ((taskDayOfWeek & DaysOfWeek.Sunday) > 0) //Sunday = 2^1
+            {
+                days.Add(0);
+            }
+            if ((taskDayOfWeek & DaysOfWeek.Monday) > 0)//Monday = 2^2
+            {
+                days.Add(1);
+            }
+            if ((taskDayOfWeek & DaysOfWeek.Tuesday) > 0)//Tuesday  = 2^3
+            {
+                days.Add(2);
+            }
+            if ((taskDayOfWeek & DaysOfWeek.Wednesday) > 0)//Wednesday = 2^4
+            {
+                days.Add(3);
+            }
+            if ((taskDayOfWeek & DaysOfWeek.Thursday) > 0)//Thursday = 2^5
+            {
+                days.Add(4);
+            }
+            if ((taskDayOfWeek & DaysOfWeek.Friday) > 0)//Friday = 2^6
+            {
+                days.Add(5);
+            }
+            if ((taskDayOfWeek & DaysOfWeek.Saturday) > 0)//Saturday = 2^7
+            {
+                days.Add(6);
+            }
+            return days.ToArray();
+        }
+
+        public static DaysOfWeek ConvertDaysOfWeekFromArray(int[] daysOfWeek)
+        {
+            DaysOfWeek result = (DaysOfWeek)0;
+            foreach (var dayOfWeek in daysOfWeek)
+            {
+                if (dayOfWeek == 0)
+                {
+                    result |= DaysOfWeek.Sunday;
+                }
+                if (dayOfWeek == 1)
+                {
+                    result |= DaysOfWeek.Monday;
+                }
+                if (dayOfWeek == 2)
+                {
+                    result |= DaysOfWeek.Tuesday;
+                }
+                if (dayOfWeek == 3)
+                {
+                    result |= DaysOfWeek.Wednesday;
+                }
+                if (dayOfWeek == 4)
+                {
+                    result |= DaysOfWeek.Thursday;
+                }
+                if (dayOfWeek == 5)
+                {
+                    result |= DaysOfWeek.Friday;
+                }
+                if (dayOfWeek == 6)
+                {
+                    result |= DaysOfWeek.Saturday;
+                }
+            }
+            return result;
+        }
+
+        public static int[] SortDaysOfWeekByFirstDayOfTheWeek(int[] daysOfWeek, int firstDayOfTheWeek)
+        {
+
+            if (daysOfWeek.Length == 0)
+            {
+                return daysOfWeek;
+            }
+            if (daysOfWeek[0] == firstDayOfTheWeek)
+            {
+                return daysOfWeek;
+            }
+            if (firstDayOfTheWeek < 0 || firstDayOfTheWeek > 6)
+            {
+                firstDayOfTheWeek = GetFirstDayOfWeekFromCurrentCulture();
+            }
+
+            var dowBeforeFistDoW = new List<int>();
+            var dowAfterFistDoW = new List<int>();
+            foreach (var dayOfWeek in daysOfWeek)
+            {
+                if (dayOfWeek < firstDayOfTheWeek)
+                {
+                    dowBeforeFistDoW.Add(dayOfWeek);
+                }
+                else
+                {
+                    dowAfterFistDoW.Add(dayOfWeek);
+                }
+            }
+            dowAfterFistDoW.AddRange(dowBeforeFistDoW);
+            return dowAfterFistDoW.ToArray();
+        }
+
+        public static int GetWeekOfYear(DateTime dateTime, DayOfWeek firstDayOfWeek)
+        {
+            CultureInfo ci = CultureInfo.CurrentUICulture;
+            var result = ci.Calendar.GetWeekOfYear(dateTime, ci.DateTimeFormat.CalendarWeekRule, firstDayOfWeek);
+            return result;
+        }
+
+        public static DateTime GetDateOfTheFirstDayOfTheWeek(DateTime currentDate, int firstDayOfWeek)
+        {
+            int diff = (int)currentDate.DayOfWeek - firstDayOfWeek;
+            if (diff < 0)
+            {
+                diff += 7;
+            }
+            DateTime result = currentDate.AddDays(-diff);
+
+            return result;
+        }
+
+        public static DateTime GetDateFromDateAndTime(DateTime dateTime)
+        {
+            return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
+        }
+
+        public static string TimeSpanToString(TimeSpan span, string hourSuffix, string minuteSuffix)
+        {
+            var result = new StringBuilder();
+            if (span < TimeSpan.Zero)
+            {
+                result.Append("-");
+                span = span.Negate();
+            }
+            string hours;
+            if (span.Days > 0)
+            {
+                var days = span.Days.ToString();
+                result.Append(days + ".");
+            }
+            hours = span.Hours.ToString().PadLeft(2, '0');
+            string minutes = span.Minutes.ToString().PadLeft(2, '0');
+            result.Append(string.Format("{0}{1}{2}{3}", hours, hourSuffix, minutes, minuteSuffix));
+            return result.ToString();
+        }
+    }
+}
