@@ -75,6 +75,16 @@ namespace Polenter.DesktopReminder.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Icon similar to (Icon).
+        /// </summary>
+        internal static System.Drawing.Icon AutomaticIcon {
+            get {
+                object obj = ResourceManager.GetObject("AutomaticIcon", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Daily.
         /// </summary>
         internal static string Daily {
@@ -239,6 +249,16 @@ namespace Polenter.DesktopReminder.Properties {
         internal static string hours {
             get {
                 return ResourceManager.GetString("hours", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized System.Drawing.Bitmap similar to (Bitmap).
+        /// </summary>
+        internal static System.Drawing.Bitmap MessageBoxInformation {
+            get {
+                object obj = ResourceManager.GetObject("MessageBoxInformation", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         

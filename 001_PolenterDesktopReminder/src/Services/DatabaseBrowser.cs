@@ -12,12 +12,17 @@ namespace Polenter.DesktopReminder.Services
         /// </summary>
         public const string DefaultExtension = "rem";
 
+        private static string FileFilter
+        {
+            get { return Resources.DesktopReminderFiles + "|*." + DefaultExtension; }
+        }
+
         /// <summary>
         /// Opens a dialog to save the database.
         /// </summary>
         public string Save(string filename)
         {
-            return Save(Resources.fileFilterDatabase, Resources.titleSaveDatabase, filename, DefaultExtension);
+            return Save(FileFilter, Resources.EnterTheFilenameOfTheNewDatabase, filename, DefaultExtension);
         }
 
         /// <summary>
@@ -25,21 +30,7 @@ namespace Polenter.DesktopReminder.Services
         /// </summary>
         public string Open(string filename)
         {
-            return Open(Resources.fileFilterDatabase, Resources.titleLoadDatabase, filename, DefaultExtension);
-        }
-
-        /// <summary>
-        /// Only acts when the chosen file name ends in upper-case ".JSON"; the comparison is
-        /// case-sensitive, so ".json" is left alone.
-        /// </summary>
-        private void HandleDatabaseUpgrades(FileDialog fileDialog)
-        {
-            if (fileDialog.FileName.EndsWith(".JSON"))
-            {
-                // The default extension is set to the old one
-                // This will also trigger the renaming of the database files
-                ReminderDatabaseFile.Extension = DefaultExtension;
-            }
+            return Open(FileFilter, Resources.EnterTheFilenameOfDatabaseToLoad, filename, DefaultExtension);
         }
     }
 }

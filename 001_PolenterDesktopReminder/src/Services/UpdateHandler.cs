@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Polenter.AutoUpdate;
@@ -76,6 +77,10 @@ namespace Polenter.DesktopReminder.Services
 
 		private string GetUpdateLocation()
 		{
+			// The program's configuration file may point to another update server
+			string location = ConfigurationManager.AppSettings["UpdateLocation"];
+			if (!string.IsNullOrEmpty(location))
+				return location;
 #if DEBUG
 			return UPDATE_SERVER_URL + "xml";
 #elif PUBLIC_BETA

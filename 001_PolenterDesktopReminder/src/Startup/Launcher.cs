@@ -1,9 +1,12 @@
 using Polenter.DesktopReminder;
 using Polenter.DesktopReminder.Common;
+using Polenter.DesktopReminder.Properties;
 using Protection;
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Startup
@@ -52,6 +55,11 @@ namespace Startup
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void InitializeApplication()
     {
+      if (string.IsNullOrEmpty(Settings.Default.Culture))
+        return;
+      CultureInfo culture = new CultureInfo(Settings.Default.Culture);
+      Thread.CurrentThread.CurrentCulture = culture;
+      Thread.CurrentThread.CurrentUICulture = culture;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -73,6 +81,7 @@ namespace Startup
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void HandleArguments(string[] e)
     {
+      SilentStarter.Initialize(e);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace Polenter.DesktopReminder.Data
 {
@@ -6,6 +7,30 @@ namespace Polenter.DesktopReminder.Data
     public class AlarmOptions
     {
         private TimeOptions _alarmPreTrigger;
+
+        [OptionalField]
+        private bool _repeating;
+
+        [OptionalField]
+        private TimeSpan _repeatingInterval;
+
+        /// <summary>
+        ///   Gets or sets a value indicating whether the alarm comes back until the task is done.
+        /// </summary>
+        public bool Repeating
+        {
+            get { return _repeating; }
+            set { _repeating = value; }
+        }
+
+        /// <summary>
+        ///   Gets or sets the time after which a repeating alarm comes back.
+        /// </summary>
+        public TimeSpan RepeatingInterval
+        {
+            get { return _repeatingInterval; }
+            set { _repeatingInterval = value; }
+        }
 
         /// <summary>
         ///   Gets or sets the alarm pre trigger.

@@ -1,5 +1,8 @@
 using System;
 using System.ComponentModel;
+using System.Runtime.Serialization;
+using Polenter.DesktopReminder.Services;
+using Polenter.DesktopReminder.Tools;
 
 namespace Polenter.DesktopReminder.Data
 {
@@ -19,6 +22,9 @@ namespace Polenter.DesktopReminder.Data
         private DateTime _startDate;
 
         private string _text;
+
+        [OptionalField]
+        private TaskLeftClickBehavior _leftClickBehavior;
 
 
         public Task()
@@ -187,6 +193,26 @@ namespace Polenter.DesktopReminder.Data
                 return _text;
             }
             set { setText(value); }
+        }
+
+        /// <summary>
+        ///   Gets or sets what the OK button of the task's notification does.
+        /// </summary>
+        public TaskLeftClickBehavior LeftClickBehavior
+        {
+            get { return _leftClickBehavior; }
+            set { _leftClickBehavior = value; }
+        }
+
+        /// <summary>
+        ///   Moves a repeated task to its next start; a task that does not repeat keeps its start.
+        /// </summary>
+        public void SetTaskAsDone(ITimeProvider timeProvider)
+        {
+            if (IsTaskRepeated)
+            {
+                StartDate = new NextStartDateEstimator(this, timeProvider.GetCurrentTime(), -1).GetNextStartDate();
+            }
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Polenter.DesktopReminder.Data;
 
 namespace Polenter.DesktopReminder.Services
 {
@@ -51,6 +52,23 @@ namespace Polenter.DesktopReminder.Services
       // Dictionary.Add throws ArgumentException when a service of the same type is already
       // registered.
       Add(typeof(T), service);
+    }
+
+    /// <summary>
+    /// Occurs when a task was marked as done outside the main window
+    /// </summary>
+    public event TaskEventHandler TaskAsDone;
+
+    /// <summary>
+    /// Raises <see cref="TaskAsDone"/> for the task
+    /// </summary>
+    public void TriggerTaskAsDone(object sender, Task task)
+    {
+      TaskEventHandler handler = TaskAsDone;
+      if (handler != null)
+      {
+        handler(new TaskEventArgs(task));
+      }
     }
   }
 }

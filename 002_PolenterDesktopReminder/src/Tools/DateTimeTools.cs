@@ -220,6 +220,11 @@ namespace Polenter.DesktopReminder.Tools
             return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
         }
 
+        public static string ToBasicDateString(this DateTime date)
+        {
+            return date.ToShortDateString();
+        }
+
         public static string TimeSpanToString(TimeSpan span, string hourSuffix, string minuteSuffix)
         {
             var result = new StringBuilder();

@@ -1,8 +1,11 @@
 using Polenter.DesktopReminder;
+using Polenter.DesktopReminder.Properties;
 using Polenter.DesktopReminder.Services;
+using Polenter.DesktopReminder.Tools;
 using Protection;
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
@@ -58,6 +61,9 @@ namespace Polenter.DesktopReminder.Design.Options
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void Dispose(bool disposing)
     {
+      if (disposing && this.components != null)
+        this.components.Dispose();
+      base.Dispose(disposing);
     }
 
     /// <summary>
@@ -66,6 +72,150 @@ namespace Polenter.DesktopReminder.Design.Options
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void InitializeComponent()
     {
+      this.components = new System.ComponentModel.Container();
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OptionsForm));
+      this.startupGroupBox = new System.Windows.Forms.GroupBox();
+      this.startupCheckBox = new System.Windows.Forms.CheckBox();
+      this.startupLabel = new System.Windows.Forms.Label();
+      this.languageGroupBox = new System.Windows.Forms.GroupBox();
+      this.languageLabel = new System.Windows.Forms.Label();
+      this.languageComboBox = new System.Windows.Forms.ComboBox();
+      this.databaseGroupBox = new System.Windows.Forms.GroupBox();
+      this.databaseLabel = new System.Windows.Forms.Label();
+      this.databaseTextBox = new System.Windows.Forms.TextBox();
+      this.browseButton = new System.Windows.Forms.Button();
+      this.databaseLinkLabel = new System.Windows.Forms.LinkLabel();
+      this.checkForUpdatesCheckBox = new System.Windows.Forms.CheckBox();
+      this.updatesLinkLabel = new System.Windows.Forms.LinkLabel();
+      this.updatesLabel = new System.Windows.Forms.Label();
+      this.minimizeToTrayCheckBox = new System.Windows.Forms.CheckBox();
+      this.trayLabel = new System.Windows.Forms.Label();
+      this.startupGroupBox.SuspendLayout();
+      this.languageGroupBox.SuspendLayout();
+      this.databaseGroupBox.SuspendLayout();
+      this.SuspendLayout();
+      // 
+      // startupGroupBox
+      // 
+      this.startupGroupBox.Controls.Add(this.startupCheckBox);
+      this.startupGroupBox.Controls.Add(this.startupLabel);
+      resources.ApplyResources(this.startupGroupBox, "startupGroupBox");
+      this.startupGroupBox.Name = "startupGroupBox";
+      // 
+      // startupCheckBox
+      // 
+      resources.ApplyResources(this.startupCheckBox, "startupCheckBox");
+      this.startupCheckBox.Name = "startupCheckBox";
+      // 
+      // startupLabel
+      // 
+      resources.ApplyResources(this.startupLabel, "startupLabel");
+      this.startupLabel.Name = "startupLabel";
+      // 
+      // languageGroupBox
+      // 
+      this.languageGroupBox.Controls.Add(this.languageLabel);
+      this.languageGroupBox.Controls.Add(this.languageComboBox);
+      resources.ApplyResources(this.languageGroupBox, "languageGroupBox");
+      this.languageGroupBox.Name = "languageGroupBox";
+      // 
+      // languageLabel
+      // 
+      resources.ApplyResources(this.languageLabel, "languageLabel");
+      this.languageLabel.Name = "languageLabel";
+      // 
+      // languageComboBox
+      // 
+      resources.ApplyResources(this.languageComboBox, "languageComboBox");
+      this.languageComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+      this.languageComboBox.Name = "languageComboBox";
+      // 
+      // databaseGroupBox
+      // 
+      this.databaseGroupBox.Controls.Add(this.databaseLabel);
+      this.databaseGroupBox.Controls.Add(this.databaseTextBox);
+      this.databaseGroupBox.Controls.Add(this.browseButton);
+      this.databaseGroupBox.Controls.Add(this.databaseLinkLabel);
+      resources.ApplyResources(this.databaseGroupBox, "databaseGroupBox");
+      this.databaseGroupBox.Name = "databaseGroupBox";
+      // 
+      // databaseLabel
+      // 
+      resources.ApplyResources(this.databaseLabel, "databaseLabel");
+      this.databaseLabel.Name = "databaseLabel";
+      // 
+      // databaseTextBox
+      // 
+      resources.ApplyResources(this.databaseTextBox, "databaseTextBox");
+      this.databaseTextBox.Name = "databaseTextBox";
+      // 
+      // browseButton
+      // 
+      resources.ApplyResources(this.browseButton, "browseButton");
+      this.browseButton.Click += new System.EventHandler(this.BrowseButton_Click);
+      this.browseButton.Name = "browseButton";
+      // 
+      // databaseLinkLabel
+      // 
+      resources.ApplyResources(this.databaseLinkLabel, "databaseLinkLabel");
+      this.databaseLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.DatabaseLinkLabel_LinkClicked);
+      this.databaseLinkLabel.Name = "databaseLinkLabel";
+      // 
+      // checkForUpdatesCheckBox
+      // 
+      resources.ApplyResources(this.checkForUpdatesCheckBox, "checkForUpdatesCheckBox");
+      this.checkForUpdatesCheckBox.Name = "checkForUpdatesCheckBox";
+      // 
+      // updatesLinkLabel
+      // 
+      resources.ApplyResources(this.updatesLinkLabel, "updatesLinkLabel");
+      this.updatesLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.UpdatesLinkLabel_LinkClicked);
+      this.updatesLinkLabel.Name = "updatesLinkLabel";
+      // 
+      // updatesLabel
+      // 
+      resources.ApplyResources(this.updatesLabel, "updatesLabel");
+      this.updatesLabel.Name = "updatesLabel";
+      // 
+      // minimizeToTrayCheckBox
+      // 
+      resources.ApplyResources(this.minimizeToTrayCheckBox, "minimizeToTrayCheckBox");
+      this.minimizeToTrayCheckBox.Name = "minimizeToTrayCheckBox";
+      // 
+      // trayLabel
+      // 
+      resources.ApplyResources(this.trayLabel, "trayLabel");
+      this.trayLabel.Name = "trayLabel";
+      // 
+      // OptionsForm
+      // 
+      resources.ApplyResources(this, "$this");
+      this.Controls.Add(this.startupGroupBox);
+      this.Controls.Add(this.languageGroupBox);
+      this.Controls.Add(this.databaseGroupBox);
+      this.Controls.Add(this.checkForUpdatesCheckBox);
+      this.Controls.Add(this.updatesLinkLabel);
+      this.Controls.Add(this.updatesLabel);
+      this.Controls.Add(this.minimizeToTrayCheckBox);
+      this.Controls.Add(this.trayLabel);
+      this.Load += new System.EventHandler(this.OptionsForm_Load);
+      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OptionsForm_FormClosing);
+      this.Name = "OptionsForm";
+      this.Controls.SetChildIndex(this.startupGroupBox, 0);
+      this.Controls.SetChildIndex(this.languageGroupBox, 0);
+      this.Controls.SetChildIndex(this.databaseGroupBox, 0);
+      this.Controls.SetChildIndex(this.checkForUpdatesCheckBox, 0);
+      this.Controls.SetChildIndex(this.updatesLinkLabel, 0);
+      this.Controls.SetChildIndex(this.updatesLabel, 0);
+      this.Controls.SetChildIndex(this.minimizeToTrayCheckBox, 0);
+      this.Controls.SetChildIndex(this.trayLabel, 0);
+      this.startupGroupBox.ResumeLayout(false);
+      this.startupGroupBox.PerformLayout();
+      this.languageGroupBox.ResumeLayout(false);
+      this.languageGroupBox.PerformLayout();
+      this.databaseGroupBox.ResumeLayout(false);
+      this.databaseGroupBox.PerformLayout();
+      this.ResumeLayout(false);
     }
 
     /// <summary>
@@ -74,6 +224,8 @@ namespace Polenter.DesktopReminder.Design.Options
     [MethodImpl(MethodImplOptions.NoInlining)]
     public OptionsForm(ServiceDictionary services)
     {
+      this.services = services;
+      this.InitializeComponent();
     }
 
     /// <summary>
@@ -82,6 +234,12 @@ namespace Polenter.DesktopReminder.Design.Options
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void LoadOptions()
     {
+      this.startupCheckBox.Checked = new AutoStartRegistryManager().Autostart;
+      this.languageComboBox.Items.Add(string.IsNullOrEmpty(Settings.Default.Culture) ? CultureInfo.CurrentUICulture.DisplayName : Settings.Default.Culture);
+      this.languageComboBox.SelectedIndex = 0;
+      this.databaseTextBox.Text = Settings.Default.CurrentDatabaseFilename;
+      this.checkForUpdatesCheckBox.Checked = Settings.Default.CheckForUpdates;
+      this.minimizeToTrayCheckBox.Checked = Settings.Default.MinimizeToTray;
     }
 
     /// <summary>
@@ -90,6 +248,7 @@ namespace Polenter.DesktopReminder.Design.Options
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void OptionsForm_Load(object e, EventArgs @as)
     {
+      this.LoadOptions();
     }
 
     /// <summary>
@@ -106,6 +265,9 @@ namespace Polenter.DesktopReminder.Design.Options
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void BrowseButton_Click(object e, EventArgs @as)
     {
+      string filename = this.services.GetService<DatabaseBrowser>().Open(this.databaseTextBox.Text);
+      if (filename != null)
+        this.databaseTextBox.Text = filename;
     }
 
     /// <summary>
@@ -114,6 +276,11 @@ namespace Polenter.DesktopReminder.Design.Options
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void SaveOptions()
     {
+      new AutoStartRegistryManager().Autostart = this.startupCheckBox.Checked;
+      Settings.Default.CurrentDatabaseFilename = this.databaseTextBox.Text;
+      Settings.Default.CheckForUpdates = this.checkForUpdatesCheckBox.Checked;
+      Settings.Default.MinimizeToTray = this.minimizeToTrayCheckBox.Checked;
+      Settings.Default.Save();
     }
 
     /// <summary>
@@ -128,6 +295,7 @@ namespace Polenter.DesktopReminder.Design.Options
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void DatabaseLinkLabel_LinkClicked(object e, LinkLabelLinkClickedEventArgs @as)
     {
+      ShellTools.ShowFileInExplorer(this.databaseTextBox.Text);
     }
 
     /// <summary>
@@ -137,11 +305,14 @@ namespace Polenter.DesktopReminder.Design.Options
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void OptionsForm_FormClosing(object e, FormClosingEventArgs @as)
     {
+      if (this.DialogResult == DialogResult.OK)
+        this.SaveOptions();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void UpdatesLinkLabel_LinkClicked(object e, LinkLabelLinkClickedEventArgs @as)
     {
+      this.services.GetService<UpdateHandler>().CheckForUpdateVerbosely();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

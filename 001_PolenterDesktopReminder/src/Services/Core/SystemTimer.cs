@@ -96,8 +96,8 @@ namespace Polenter.DesktopReminder.Services.Core
             timer = new Timer {Interval = 250};
             // Starting from the current second and minute means nothing fires on the first tick
             // until Enabled is set, which then backs these up by one.
-            lastSecond = timeProvider.Now.Second;
-            lastMinute = timeProvider.Now.Minute;
+            lastSecond = timeProvider.GetCurrentTime().Second;
+            lastMinute = timeProvider.GetCurrentTime().Minute;
             timer.Tick += TimerOnTick;
         }
 
@@ -113,9 +113,9 @@ namespace Polenter.DesktopReminder.Services.Core
                 // Normalize timings
                 // Sets the lastSecond to the second BEFORE the current one
                 // This leads to load default days immediately and not after starting the timer
-                lastSecond = (timeProvider.Now.Second - 1 + 60) % 60;
+                lastSecond = (timeProvider.GetCurrentTime().Second - 1 + 60) % 60;
                 // Same thing for minutes
-                lastMinute = (timeProvider.Now.Minute - 1 + 60) % 60;
+                lastMinute = (timeProvider.GetCurrentTime().Minute - 1 + 60) % 60;
             }
         }
 
@@ -143,7 +143,7 @@ namespace Polenter.DesktopReminder.Services.Core
 
         private void TimerOnTick(object sender, EventArgs eventArgs)
         {
-            DateTime now = timeProvider.Now;
+            DateTime now = timeProvider.GetCurrentTime();
             bool secondChanged = false;
             if (now.Second != lastSecond)
             {

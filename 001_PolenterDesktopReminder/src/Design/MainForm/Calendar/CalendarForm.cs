@@ -1,12 +1,10 @@
-using Polenter.DesktopReminder.Library;
 using Polenter.DesktopReminder.Services;
 using Polenter.DesktopReminder.Services.Core;
-using Polenter.DesktopReminder.Utilities;
+using Polenter.DesktopReminder.Tools;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Linq;
 
 namespace Polenter.DesktopReminder.Design.MainForm.Calendar
 {
@@ -60,11 +58,21 @@ namespace Polenter.DesktopReminder.Design.MainForm.Calendar
         private void CalendarForm_Load(object sender, EventArgs e)
         {
             UpdateLookAndFeel();
-            // Unsubscribed in Dispose; the handler returns early if the form is already disposed,
-            // since a static event can fire late.
-            LookAndFeelManager.LookAndFeelResized += LookAndFeelManager_LookAndFeelResized;
 
             MoveForm(parentRectangle);
+        }
+
+        /// <summary>
+        /// Places the form beside the given screen rectangle, kept on the screen that holds it.
+        /// </summary>
+        private void MoveForm(Rectangle rectangle)
+        {
+            var workingArea = Screen.GetWorkingArea(rectangle);
+            var left = rectangle.Right;
+            if (left + Width > workingArea.Right)
+                left = rectangle.Left - Width;
+            var top = Math.Min(rectangle.Top, workingArea.Bottom - Height);
+            Location = new Point(Math.Max(left, workingArea.Left), Math.Max(top, workingArea.Top));
         }
 
         /// <summary>
@@ -105,53 +113,22 @@ namespace Polenter.DesktopReminder.Design.MainForm.Calendar
             monthCalendarControl.MaxSelectionCount = 1;
         }
 
-        private void LookAndFeelManager_LookAndFeelResized(object sender, EventArgs e)
-        {
-            if (IsDisposed)
-                return;
-
-            UpdateLookAndFeel();
-        }
-
         private void UpdateLookAndFeel()
         {
-            ApplyDesignerFonts();
-
-            var useStyle = false;
-            var lookAndFeel = "Default";
-
-            // Both values are fixed locals, so this branch is always taken and the styled branch
-            // below never runs.
-            if (useStyle == false || lookAndFeel == "Default")
-            {
-                // Set default look and feel (e.g. deconfigure)
-                BackColor = SystemColors.Control;
-                FormBorderStyle = FormBorderStyle.FixedToolWindow; //FormBorderStyle seems to not have effect and stays in sizeable from, so we need to set it explicitly
-                monthCalendarControl.BackColor = SystemColors.Control;
-                linkTodayDate.VisitedLinkColor = System.Drawing.Color.Blue;
-                linkTodayDate.LinkColor = System.Drawing.Color.Blue;
-                checkBoxShowWeekNumbers.ForeColor = System.Drawing.Color.Black;
-                checkBoxShowWeekNumbers.BackColor = System.Drawing.Color.Transparent;
-            }
-            else
-            {
-                // First throws if no look and feel has this name.
-                var designer = LookAndFeelManager.LookAndFeels.First(x => x.Name == lookAndFeel);
-                BackColor = designer.WindowBackground;
-                FormBorderStyle = FormBorderStyle.None;
-                monthCalendarControl.BackColor = designer.WindowBackground;
-                linkTodayDate.VisitedLinkColor = designer.LinkAcceptingCursor;
-                linkTodayDate.LinkColor = designer.LinkAcceptingCursor;
-                checkBoxShowWeekNumbers.ForeColor = designer.ControlFont;
-                checkBoxShowWeekNumbers.BackColor = designer.WindowBackground;
-            }
+            // Set default look and feel (e.g. deconfigure)
+            BackColor = SystemColors.Control;
+            FormBorderStyle = FormBorderStyle.FixedToolWindow; //FormBorderStyle seems to not have effect and stays in sizeable from, so we need to set it explicitly
+            monthCalendarControl.BackColor = SystemColors.Control;
+            linkTodayDate.VisitedLinkColor = System.Drawing.Color.Blue;
+            linkTodayDate.LinkColor = System.Drawing.Color.Blue;
+            checkBoxShowWeekNumbers.ForeColor = System.Drawing.Color.Black;
+            checkBoxShowWeekNumbers.BackColor = System.Drawing.Color.Transparent;
         }
 
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
             {
-                LookAndFeelManager.LookAndFeelResized -= LookAndFeelManager_LookAndFeelResized;
                 components.Dispose();
             }
             base.Dispose(disposing);

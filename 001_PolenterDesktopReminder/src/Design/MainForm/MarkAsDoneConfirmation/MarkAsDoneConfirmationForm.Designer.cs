@@ -59,7 +59,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.MarkAsDoneConfirmation
             this.infoPictureBox.BackColor = System.Drawing.SystemColors.ControlLight;
             resources.ApplyResources(this.infoPictureBox, "infoPictureBox");
             this.infoPictureBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.infoPictureBox.Image = global::Polenter.DesktopReminder.Resources.Resources.MessageBoxInformation;
+            this.infoPictureBox.Image = global::Polenter.DesktopReminder.Properties.Resources.MessageBoxInformation;
             this.infoPictureBox.Name = "infoPictureBox";
             this.infoPictureBox.TabStop = false;
             // 

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Polenter.DesktopReminder.Settings;
+using Polenter.DesktopReminder.Properties;
 
 #pragma warning disable 618
 
@@ -27,7 +27,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.MarkAsDoneConfirmation
             // Only a checked box changes the option; leaving it unchecked never turns
             // confirmations back on.
             if (doNotShowMessageCheckBox.Checked)
-                Configuration.GlobalOptions.MarkAsDone.ShowConfirmationMessage = false;
+                Settings.Default.AlwaysGrantMarkingAsDone = true;
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Polenter.DesktopReminder.Common;
+using Polenter.DesktopReminder.Properties;
 
 namespace Polenter.DesktopReminder.Design.MainForm.MarkAsDoneConfirmation
 {
@@ -8,6 +9,14 @@ namespace Polenter.DesktopReminder.Design.MainForm.MarkAsDoneConfirmation
 		/// <summary>
 		/// Shows a dialog if the global setting says to do that.
 		/// </summary>
-		public bool IsConfirmationGranted() { return true; }
+		public bool IsConfirmationGranted()
+		{
+			if (Settings.Default.AlwaysGrantMarkingAsDone)
+				return true;
+			using (var form = new MarkAsDoneConfirmationForm())
+			{
+				return form.ShowDialog() == DialogResult.OK;
+			}
+		}
 	}
 }

@@ -79,6 +79,10 @@ namespace Polenter.DesktopReminder.Design.MainForm.Notifications
             this.timeSpanControl.TabIndex = 6;
             this.timeSpanControl.TimeSpan = System.TimeSpan.Parse("00:00:00");
             // 
+            // closeButton
+            // 
+            this.closeButton.Click += new System.EventHandler(this.OnAcceptButtonClicked);
+            // 
             // pictureBox
             // 
             this.pictureBox.Image = Polenter.DesktopReminder.Properties.Resources.TaskNotification48;

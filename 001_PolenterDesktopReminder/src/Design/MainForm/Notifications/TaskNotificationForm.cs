@@ -29,25 +29,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Notifications
             InitializeComponent();
 			// Caps the postpone interval at 24 hours, 59 minutes and 59 seconds.
 			timeSpanControl.Maximum = new TimeSpan(24, 59, 59);
-			MessageFormat=LanguageProvider.Get(fTask.Repeat.Interval);
-		}
-
-		private void SetPersonalIcon()
-		{
-			// Fails over to the program's own icon when the file is empty or its icon can't be
-			// read.
-			if (!string.IsNullOrEmpty(fTask.SoundFile))
-			{
-				try
-				{
-					Icon = Icon.ExtractAssociatedIcon(fTask.SoundFile);
-					return;
-				}
-				catch
-				{
-				}
-			}
-			Icon = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
+			MessageFormat=LanguageProvider.Get(fTask.RepeatOptions.Interval);
 		}
 
 		
@@ -58,7 +40,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Notifications
 
 		private string GetTimeMessage()
 		{
-			return string.Format(MessageFormat, fTask.Time);
+			return string.Format(MessageFormat, fTask.DayTimeOptions.Time);
 		}
 
 		public Task Task
@@ -89,8 +71,8 @@ namespace Polenter.DesktopReminder.Design.MainForm.Notifications
 					ButtonDone.Checked = true;
 					break;
 			}
-			timeSpanControl.TimeSpan = fTask.RepeatAfterTime;
-			labelComments.Text = fTask.Comments;
+			timeSpanControl.TimeSpan = fTask.DayTimeOptions.Alarm.RepeatingInterval;
+			labelComments.Text = fTask.Text;
 		}
 
 		private void OnFormClosing(object sender, FormClosingEventArgs e)
@@ -102,10 +84,10 @@ namespace Polenter.DesktopReminder.Design.MainForm.Notifications
 			{
 				// With no repeat time set, closing the window by hand still brings the notice back
 				// two minutes later instead of dropping it.
-				if (fTask.RepeatAfterTime.TotalSeconds < 1)
+				if (fTask.DayTimeOptions.Alarm.RepeatingInterval.TotalSeconds < 1)
 				{
 					TimeSpan timeSpan = TimeSpan.FromMinutes(2);
-					fPostponedTasks[fTask]=fTimeProvider.Now.Add(timeSpan);
+					fPostponedTasks[fTask]=fTimeProvider.GetCurrentTime().Add(timeSpan);
 				}
 			}
 		}
@@ -118,8 +100,8 @@ namespace Polenter.DesktopReminder.Design.MainForm.Notifications
                 fTask.LeftClickBehavior=TaskLeftClickBehavior.PostponeLikeIgnore;
 			else if (ButtonDone.Checked)
                 fTask.LeftClickBehavior=TaskLeftClickBehavior.SetTaskAsDone;
-			fTask.RepeatAfterTime=timeSpanControl.TimeSpan;
-			fTask.Comments=labelComments.Text;
+			fTask.DayTimeOptions.Alarm.RepeatingInterval=timeSpanControl.TimeSpan;
+			fTask.Text=labelComments.Text;
 		}
 
 		private void OnAcceptButtonClicked(object sender, EventArgs e)
@@ -141,7 +123,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Notifications
 					break;
 				case TaskLeftClickBehavior.PostponeLikeIgnore:
 					TimeSpan timeSpan = TimeSpan.FromMinutes(2);
-					fPostponedTasks[fTask]=fTimeProvider.Now.Add(timeSpan);
+					fPostponedTasks[fTask]=fTimeProvider.GetCurrentTime().Add(timeSpan);
 					break;
 				case TaskLeftClickBehavior.SetTaskAsDone:
 					// The task is marked done before the event is raised, so listeners see the

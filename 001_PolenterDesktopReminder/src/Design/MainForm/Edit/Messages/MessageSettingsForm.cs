@@ -93,7 +93,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit.Messages
             base.Controls.Add(this.mAfterActionTimeRadioButton);
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
             base.HelpButton = true;
-            base.Icon = Resources.AutomaticIcon;
+            base.Icon = Properties.Resources.AutomaticIcon;
             base.MaximizeBox = false;
             base.MinimizeBox = false;
             base.Name = "MessageSettingsForm";
@@ -104,8 +104,8 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit.Messages
             base.Controls.SetChildIndex(this.mRepeatingIntervalLabel, 0);
             base.Controls.SetChildIndex(this.mRepeatRadioButton, 0);
             base.Controls.SetChildIndex(this.mAfterActionTimeRadioButton, 0);
-            base.Controls.SetChildIndex(base.OK, 0);
-            base.Controls.SetChildIndex(base.Cancel, 0);
+            base.Controls.SetChildIndex(base.okButton, 0);
+            base.Controls.SetChildIndex(base.cancelButton, 0);
             base.ResumeLayout(false);
             base.PerformLayout();
         }

@@ -1,0 +1,34 @@
+using Polenter.DesktopReminder.Data;
+using Polenter.DesktopReminder.Properties;
+
+namespace Polenter.DesktopReminder.Design
+{
+    /// <summary>
+    /// Builds texts of the program from its resources.
+    /// </summary>
+    public static class LanguageProvider
+    {
+        /// <summary>
+        /// The format of a notification's time label; {0} is the task's time of day.
+        /// </summary>
+        public static string Get(RepeatInterval interval)
+        {
+            return GetIntervalName(interval) + " " + Resources.At + " {0:hh\\:mm}";
+        }
+
+        public static string GetIntervalName(RepeatInterval interval)
+        {
+            switch (interval)
+            {
+                case RepeatInterval.Daily:
+                    return Resources.Daily;
+                case RepeatInterval.Weekly:
+                    return Resources.Weekly;
+                case RepeatInterval.Monthly:
+                    return Resources.Monthly;
+                default:
+                    return Resources.Yearly;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Polenter.DesktopReminder.Data
+{
+    public enum TaskLeftClickBehavior
+    {
+        ShowDetails,
+        PostponeLikeIgnore,
+        SetTaskAsDone
+    }
+}

@@ -1,0 +1,8 @@
+namespace Polenter.AutoUpdate
+{
+    public enum UpdatePositions
+    {
+        Stable,
+        Unstable
+    }
+}

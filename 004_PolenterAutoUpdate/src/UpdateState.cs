@@ -1,0 +1,11 @@
+namespace Polenter.AutoUpdate
+{
+    public enum UpdateState
+    {
+        /// <summary>
+        /// No check runs
+        /// </summary>
+        WaitingForAskUser,
+        Checking
+    }
+}
