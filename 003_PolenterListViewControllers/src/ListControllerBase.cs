@@ -404,9 +404,9 @@ namespace Polenter.ListViewControllers
         protected void ClearList()
         {
             // Items.Clear also empties the selection, which raises SelectedIndexChanged before the
-            // fields below are reset.
+            // fields below are reset. A virtual-mode control has no items of its own to clear.
             _listView.BeginUpdate();
-            _listView.Items.Clear();
+            if (!_listView.VirtualMode) _listView.Items.Clear();
             _listView.EndUpdate();
             // Resetting VirtualListSize keeps a virtual-mode control from asking for rows that no
             // longer exist.

@@ -74,7 +74,6 @@ namespace Polenter.DesktopReminder
             if (string.IsNullOrEmpty(filename))
                 filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DesktopReminder", "Tasks." + DatabaseBrowser.DefaultExtension);
             LoadDatabase(filename);
-            timer.Enabled = true;
         }
 
         internal ServiceDictionary Services
@@ -368,6 +367,7 @@ namespace Polenter.DesktopReminder
 
         private void DesktopReminderMainForm_Load(object sender, EventArgs e)
         {
+            timer.Enabled = true;
             if (Settings.Default.CheckForUpdates)
                 updateHandler.CheckForUpdateDelayed(Settings.Default.AutoUpdateDelay);
         }

@@ -95,6 +95,14 @@ namespace Polenter.DesktopReminder.Design.Options
       this.databaseGroupBox.SuspendLayout();
       this.SuspendLayout();
       // 
+      // okButton
+      // 
+      resources.ApplyResources(this.okButton, "okButton");
+      // 
+      // cancelButton
+      // 
+      resources.ApplyResources(this.cancelButton, "cancelButton");
+      // 
       // startupGroupBox
       // 
       this.startupGroupBox.Controls.Add(this.startupCheckBox);

@@ -145,6 +145,14 @@ namespace Polenter.DesktopReminder.Design.MainForm.Calendar
             this.checkBoxShowWeekNumbers = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
             // 
+            // okButton
+            // 
+            resources.ApplyResources(this.okButton, "okButton");
+            // 
+            // cancelButton
+            // 
+            resources.ApplyResources(this.cancelButton, "cancelButton");
+            // 
             // monthCalendarControl
             // 
             resources.ApplyResources(this.monthCalendarControl, "monthCalendarControl");

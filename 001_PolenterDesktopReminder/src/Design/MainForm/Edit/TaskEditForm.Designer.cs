@@ -68,7 +68,12 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit
             // 
             // okButton
             // 
+            resources.ApplyResources(this.okButton, "okButton");
             this.okButton.Click += new System.EventHandler(this.okButton_Click);
+            // 
+            // cancelButton
+            // 
+            resources.ApplyResources(this.cancelButton, "cancelButton");
             // 
             // textGroupBox
             // 

@@ -37,6 +37,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit
             // 
             // countUpDown
             // 
+            this.countUpDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.countUpDown.Location = new System.Drawing.Point(0, 1);
             this.countUpDown.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
             this.countUpDown.Name = "countUpDown";
@@ -46,6 +47,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit
             // 
             // unitComboBox
             // 
+            this.unitComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.unitComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.unitComboBox.FormattingEnabled = true;
             this.unitComboBox.Location = new System.Drawing.Point(56, 0);
@@ -59,7 +61,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit
             this.Controls.Add(this.unitComboBox);
             this.Controls.Add(this.countUpDown);
             this.Name = "TimeSpanControl";
-            this.Size = new System.Drawing.Size(150, 24);
+            this.Size = new System.Drawing.Size(146, 24);
             ((System.ComponentModel.ISupportInitialize)(this.countUpDown)).EndInit();
             this.ResumeLayout(false);
 

@@ -81,6 +81,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Notifications
             // 
             // closeButton
             // 
+            resources.ApplyResources(this.closeButton, "closeButton");
             this.closeButton.Click += new System.EventHandler(this.OnAcceptButtonClicked);
             // 
             // pictureBox

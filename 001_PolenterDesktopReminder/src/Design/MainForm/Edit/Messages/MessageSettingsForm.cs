@@ -84,6 +84,8 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit.Messages
             this.intervalControl.Size = new System.Drawing.Size(183, 26);
             this.intervalControl.TabIndex = 16;
             this.intervalControl.TimeSpan = TimeSpan.Zero;
+            base.okButton.Location = new System.Drawing.Point(186, 58);
+            base.cancelButton.Location = new System.Drawing.Point(267, 58);
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new System.Drawing.Size(354, 89);
