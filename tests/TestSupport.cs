@@ -140,6 +140,8 @@ namespace DesktopReminder.Tests
         {
             if (form != null)
             {
+                foreach (var owned in form.OwnedForms)
+                    owned.Close();
                 form.Close();
                 form.Dispose();
             }
