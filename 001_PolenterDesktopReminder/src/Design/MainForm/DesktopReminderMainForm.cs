@@ -35,7 +35,6 @@ namespace Polenter.DesktopReminder
         private readonly UpdateHandler updateHandler;
         private readonly Dictionary<Task, DateTime> postponedTasks = new Dictionary<Task, DateTime>();
         private readonly Dictionary<Task, DateTime> notifiedAlarms = new Dictionary<Task, DateTime>();
-        private readonly List<TaskNotificationForm> notificationForms = new List<TaskNotificationForm>();
         private TaskCollection tasks = new TaskCollection();
         private string databaseFilename;
 
@@ -300,7 +299,7 @@ namespace Polenter.DesktopReminder
             {
                 if (task.IsDayTimeDefined == false || task.DayTimeOptions.Alarm == null)
                     continue;
-                if (notificationForms.Any(f => f.Task.Equals(task)))
+                if (OwnedForms.OfType<TaskNotificationForm>().Any(f => f.Task.Equals(task)))
                     continue;
                 DateTime postponedTime;
                 var alarmTime = getAlarmTime(task);
@@ -319,7 +318,6 @@ namespace Polenter.DesktopReminder
                 notifiedAlarms[task] = alarmTime;
                 var form = new TaskNotificationForm(task, postponedTasks, services);
                 form.FormClosed += notificationForm_FormClosed;
-                notificationForms.Add(form);
                 form.Show(this);
             }
         }
@@ -330,7 +328,6 @@ namespace Polenter.DesktopReminder
         private void notificationForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             var form = (TaskNotificationForm)sender;
-            notificationForms.Remove(form);
             var task = form.Task;
             var alarm = task.DayTimeOptions.Alarm;
             if (tasks.Contains(task) && postponedTasks.ContainsKey(task) == false && alarm.Repeating
