@@ -78,7 +78,12 @@ namespace DesktopReminder.Tests
             Assert.Same(Form, notification.Owner);
             Form.CheckAlarms();
             Assert.Single(Notifications());
-            Assert.Equal(Resources.Daily + " " + Resources.At + " 10:05", UI.Get<Label>(notification, "label").Text);
+            Assert.Equal(Resources.Once + " " + Resources.At + " 10:05", UI.Get<Label>(notification, "label").Text);
+            notification.Close();
+
+            AlarmTask(repeated: true);
+            Form.LoadDatabase(DatabaseFile);
+            Assert.Equal(Resources.Daily + " " + Resources.At + " 10:05", UI.Get<Label>(AlarmAt(10, 7), "label").Text);
         }
 
         [Fact]

@@ -11,9 +11,17 @@ namespace Polenter.DesktopReminder.Design
         /// <summary>
         /// The format of a notification's time label; {0} is the task's time of day.
         /// </summary>
-        public static string Get(RepeatInterval interval)
+        public static string Get(Task task)
         {
-            return GetIntervalName(interval) + " " + Resources.At + " {0:hh\\:mm}";
+            return GetRepeatName(task) + " " + Resources.At + " {0:hh\\:mm}";
+        }
+
+        /// <summary>
+        /// The interval of a repeated task, "Once" for a task that does not repeat.
+        /// </summary>
+        public static string GetRepeatName(Task task)
+        {
+            return task.IsTaskRepeated ? GetIntervalName(task.RepeatOptions.Interval) : Resources.Once;
         }
 
         public static string GetIntervalName(RepeatInterval interval)

@@ -184,7 +184,7 @@ namespace Polenter.DesktopReminder
             var date = task.StartDate.ToBasicDateString();
             if (task.IsDayTimeDefined)
                 date += " " + task.DayTimeOptions.Time.ToString(@"hh\:mm");
-            var repeat = task.IsTaskRepeated ? LanguageProvider.GetIntervalName(task.RepeatOptions.Interval) : Resources.Once;
+            var repeat = LanguageProvider.GetRepeatName(task);
             var status = statusEstimator.EstimateStatus(task, timeProvider.GetCurrentTime());
             e.Item = new ListViewItem(new[] { task.Text, date, repeat, status.ToString() });
             e.Item.Tag = task;

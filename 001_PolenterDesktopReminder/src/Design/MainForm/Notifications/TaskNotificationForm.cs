@@ -29,7 +29,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Notifications
             InitializeComponent();
 			// Caps the postpone interval at 24 hours, 59 minutes and 59 seconds.
 			timeSpanControl.Maximum = new TimeSpan(24, 59, 59);
-			MessageFormat=LanguageProvider.Get(fTask.RepeatOptions.Interval);
+			MessageFormat=LanguageProvider.Get(fTask);
 		}
 
 		
