@@ -60,19 +60,23 @@ namespace DesktopReminder.Tests
         private class RecordingUserInterface : IUserInterface
         {
             public readonly List<string> Reports = new List<string>();
-            public bool AskForUpdate(UpdateInfo info) { Reports.Add("ask " + info.Version + " " + info.Title); return false; }
-            public void ShowNoUpdate() { Reports.Add("no update"); }
-            public void ShowError(Exception error) { Reports.Add("error"); }
+            public UpdateManager Manager;
+            public bool AskForUpdate(UpdateInfo info) { Record("ask " + info.Version + " " + info.Title); return false; }
+            public void ShowNoUpdate() { Record("no update"); }
+            public void ShowError(Exception error) { Record("error"); }
+
+            // The check reports from its own thread, while its state must still be Checking.
+            private void Record(string report) { Reports.Add(Manager.State == UpdateState.Checking ? report : report + " after the check"); }
         }
 
         private static List<string> Check(string location, bool verbose)
         {
             var ui = new RecordingUserInterface();
             var manager = new UpdateManager(Environment.CurrentDirectory, false, new UpdateSettings { UpdateLocation = location }, ui);
+            ui.Manager = manager;
             var completed = new ManualResetEvent(false);
             manager.UpdateCheckingCompleted += (s, e) => completed.Set();
             if (verbose) manager.CheckForUpdateGUI(); else manager.CheckForUpdateNoUI();
-            Assert.Equal(UpdateState.Checking, manager.State);
             Assert.True(completed.WaitOne(20000));
             Assert.Equal(UpdateState.WaitingForAskUser, manager.State);
             return ui.Reports;
