@@ -152,6 +152,7 @@ namespace DesktopReminder.Tests
             using (var form = new MessageSettingsForm(alarm))
                 UI.Answer(() => form.ShowDialog(), f => choose(f, UI.Get<Button>(f, "cancelButton")));
             Assert.False(alarm.Repeating);
+            Assert.Equal(TimeSpan.Zero, alarm.RepeatingInterval);
             using (var form = new MessageSettingsForm(alarm))
                 UI.Answer(() => form.ShowDialog(), f => choose(f, UI.Get<Button>(f, "okButton")));
             Assert.True(alarm.Repeating);

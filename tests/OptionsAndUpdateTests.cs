@@ -6,6 +6,7 @@ using Microsoft.Win32;
 using Polenter.DesktopReminder.Design.Options;
 using Polenter.DesktopReminder.Properties;
 using Polenter.DesktopReminder.Services;
+using Polenter.DesktopReminder.Tools;
 using Xunit;
 
 namespace DesktopReminder.Tests
@@ -65,6 +66,17 @@ namespace DesktopReminder.Tests
             });
             Assert.Null(AutostartEntry());
             Assert.False(new AutoStartRegistryManager().Autostart);
+        }
+
+        [Fact]
+        public void AProgramWhoseNameHasSpacesStartsWithItsArguments()
+        {
+            var program = Path.Combine(Folder, "a program");
+            File.WriteAllText(program, "#!/bin/sh\necho \"$@\" > \"$0.part\"; mv \"$0.part\" \"$0.txt\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + program + "\"").WaitForExit();
+            ProcessStarter.Start(program, "one two");
+            UI.WaitFor(() => File.Exists(program + ".txt"));
+            Assert.Equal("one two", File.ReadAllText(program + ".txt").Trim());
         }
 
         [Fact]

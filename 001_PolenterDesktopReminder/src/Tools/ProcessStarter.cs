@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 using System.Diagnostics;
 using System.IO;
 
@@ -34,20 +33,18 @@ namespace Polenter.DesktopReminder.Tools
                 process.StartInfo.Arguments = "";
             }
             process.Start();
+            process.Dispose();
         }
 
         public static void Start(string filename, string arguments)
         {
-            StringBuilder builder=new StringBuilder();
-            builder.Append(filename);
-            if (!string.IsNullOrEmpty(arguments))
-            {
-                builder.Append(' ');
-                builder.Append(arguments);
-            }
-            // An empty or null argument string adds no trailing space, so the one-token branch is
-            // taken.
-            Start(builder.ToString());
+            // The name and the arguments are handed on apart, so a name with spaces stays one name.
+            Process process = new Process();
+            process.StartInfo.ErrorDialog = false;
+            process.StartInfo.FileName = filename;
+            process.StartInfo.Arguments = arguments ?? "";
+            process.Start();
+            process.Dispose();
         }
     }
 }

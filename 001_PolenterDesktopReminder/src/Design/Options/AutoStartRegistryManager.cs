@@ -52,10 +52,11 @@ namespace Polenter.DesktopReminder.Design.Options
             if (runAfterStart)
             {
                 // dodaj klucz - zaznaczono opcję w startup tray
+                bool isAutoStartEnabled = ReadIsAutoStartEnabled();
                 appkey = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
 
-                // An existing value is never overwritten, even if it points to another path.
-                if (appkey.GetValue(DesktopReminderRegistryKeyName) == null)
+                // An existing value is kept only while it points to this program.
+                if (!isAutoStartEnabled)
                 {
                     string sPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
 
@@ -81,8 +82,11 @@ namespace Polenter.DesktopReminder.Design.Options
         {
             try
             {
-                var key = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
-                string programName = (string)key.GetValue(DesktopReminderRegistryKeyName);
+                string programName;
+                using (var key = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run"))
+                {
+                    programName = (string)key.GetValue(DesktopReminderRegistryKeyName);
+                }
                 string programPath = Application.ExecutablePath;
 
                 // The entry counts only if it contains this executable's path, with case-sensitive

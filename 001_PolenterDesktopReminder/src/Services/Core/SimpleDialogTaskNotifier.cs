@@ -50,6 +50,7 @@ namespace Polenter.DesktopReminder.Services.Core
                 form.FormClosed += DialogClosed;
                 taskDialogForms.Add(form);
                 maindowForm.AddOwnedForm(form);
+                form.Show();
                 //Speech the notification, if need to do so
                 if (task.SpeechEnabled)
                 {

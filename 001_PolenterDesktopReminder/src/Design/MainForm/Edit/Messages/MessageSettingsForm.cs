@@ -18,11 +18,13 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit.Messages
         private RadioButton mRepeatRadioButton;
         private Label mRepeatingIntervalLabel;
         private readonly AlarmOptions myAlarmOptions;
+        private readonly TimeSpan myStoredInterval;
         
         public MessageSettingsForm(AlarmOptions options)
         {
             this.InitializeComponent();
             this.myAlarmOptions = options;
+            this.myStoredInterval = options.RepeatingInterval;
             // Both radio buttons are set explicitly so the designer default of "None" checked
             // never overrides a repeating alarm.
             this.mAfterActionTimeRadioButton.Checked = !options.Repeating;
@@ -113,7 +115,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit.Messages
         }
 
         /// <summary>
-        /// Interval edits reach the options immediately, even if the dialog is later cancelled.
+        /// Interval edits reach the options immediately; a cancelled dialog puts the stored interval back.
         /// </summary>
         private void intervalControl_TimeSpanChanged(object sender, EventArgs e)
         {
@@ -127,6 +129,10 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit.Messages
             {
                 this.myAlarmOptions.Repeating = this.mRepeatRadioButton.Checked;
                 this.myAlarmOptions.RepeatingInterval = this.intervalControl.TimeSpan;
+            }
+            else
+            {
+                this.myAlarmOptions.RepeatingInterval = this.myStoredInterval;
             }
         }
 
