@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
@@ -55,9 +56,12 @@ namespace DesktopReminder.Tests
         [Theory]
         [InlineData("2026-12-10", RepeatInterval.Daily, 1, RepeatMode.Absolute, (DaysOfWeek)0, "2026-12-14 08:00", "2026-12-14")]
         [InlineData("2026-12-10", RepeatInterval.Daily, 1, RepeatMode.Absolute, (DaysOfWeek)0, "2026-12-14 10:00", "2026-12-15")]
+        [InlineData("2026-12-11", RepeatInterval.Daily, 2, RepeatMode.Absolute, (DaysOfWeek)0, "2026-12-14 08:00", "2026-12-15")]
         [InlineData("2026-12-14", RepeatInterval.Weekly, 1, RepeatMode.Absolute, DaysOfWeek.Monday | DaysOfWeek.Wednesday | DaysOfWeek.Friday, "2026-12-14 10:00", "2026-12-16")]
         [InlineData("2026-12-18", RepeatInterval.Weekly, 2, RepeatMode.Absolute, DaysOfWeek.Monday | DaysOfWeek.Wednesday | DaysOfWeek.Friday, "2026-12-18 10:00", "2026-12-28")]
+        [InlineData("2026-11-20", RepeatInterval.Weekly, 2, RepeatMode.Absolute, DaysOfWeek.Monday | DaysOfWeek.Wednesday | DaysOfWeek.Friday, "2026-12-14 10:00", "2026-12-16")]
         [InlineData("2027-01-31", RepeatInterval.Monthly, 1, RepeatMode.Absolute, (DaysOfWeek)0, "2027-01-31 10:00", "2027-02-28")]
+        [InlineData("2026-08-31", RepeatInterval.Monthly, 1, RepeatMode.Absolute, (DaysOfWeek)0, "2026-12-14 10:00", "2026-12-31")]
         [InlineData("2026-12-14", RepeatInterval.Monthly, 1, RepeatMode.Relative, (DaysOfWeek)0, "2026-12-14 10:00", "2027-01-11")]
         [InlineData("2026-12-14", RepeatInterval.Yearly, 1, RepeatMode.Relative, (DaysOfWeek)0, "2026-12-14 10:00", "2027-12-13")]
         public void ARepeatedTaskDoneMovesToItsNextStart(string start, RepeatInterval interval, int count, RepeatMode mode, DaysOfWeek days, string now, string expected)
@@ -77,6 +81,18 @@ namespace DesktopReminder.Tests
             var task = new Task { StartDate = new DateTime(2026, 12, 1) };
             task.SetTaskAsDone(new TestTimeProvider());
             Assert.Equal(new DateTime(2026, 12, 1), task.StartDate);
+        }
+
+        [Fact]
+        public void AListOfTasksThatAViewBindsToReportsAChangeMadeInCode()
+        {
+            var task = new Task { Text = "old" };
+            var tasks = new BindingList<Task> { task };
+            ListChangedEventArgs change = null;
+            tasks.ListChanged += (s, e) => change = e;
+            task.Text = "new";
+            Assert.Equal(ListChangedType.ItemChanged, change.ListChangedType);
+            Assert.Equal("Text", change.PropertyDescriptor.Name);
         }
 
         [Theory]

@@ -46,7 +46,12 @@ namespace Polenter.DesktopReminder.Data
                 }
                 return _dayCount;
             }
-            set { _dayCount = value; }
+            set
+            {
+                if (_dayCount == value) return;
+                _dayCount = value;
+                invokePropertyChanged(new PropertyChangedEventArgs("DayCount"));
+            }
         }
 
         /// <summary>
@@ -56,7 +61,12 @@ namespace Polenter.DesktopReminder.Data
         public DaysOfWeek DayOfWeek
         {
             get { return _dayOfWeek; }
-            set { _dayOfWeek = value; }
+            set
+            {
+                if (_dayOfWeek == value) return;
+                _dayOfWeek = value;
+                invokePropertyChanged(new PropertyChangedEventArgs("DayOfWeek"));
+            }
         }
 
         /// <summary>

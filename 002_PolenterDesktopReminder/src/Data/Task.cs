@@ -7,7 +7,7 @@ using Polenter.DesktopReminder.Tools;
 namespace Polenter.DesktopReminder.Data
 {
     [Serializable]
-    public class Task
+    public class Task : INotifyPropertyChanged
     {
         private DayTimeOptions _dayTimeOptions;
 

@@ -86,8 +86,8 @@ namespace Polenter.DesktopReminder.Tools
             }
             if (task.IsDayTimeDefined)
             {
-                //new day is not today
-                if (result.Date < _currentTime.Date)
+                //new day is not today, but today is on the repeat cycle
+                if (result.Date < _currentTime.Date && (_currentTime.Date - result.Date).Days % dayCount == 0)
                 {
                     //does start time not reach us TODAY?
                     if (task.DayTimeOptions.Time > _currentTime.TimeOfDay)
@@ -109,19 +109,23 @@ namespace Polenter.DesktopReminder.Tools
             //ordnen Sie die validien Tage so, dass sie mit dem ersten Tag der Woche beginnen
             var sortedDays = DateTimeTools.SortDaysOfWeekByFirstDayOfTheWeek(validDays, _firstDayOfWeek);
             var lastDayOfWeekAsInt = sortedDays[sortedDays.Length - 1];
-            var currentDayOfWeekAsInt = (int)result.DayOfWeek;
-
-            //add a step to start with the next week
-            if (currentDayOfWeekAsInt == lastDayOfWeekAsInt)
-            {
-                result = getAbsoluteDateInXDays(result, 7 * (weekCount - 1));
-            }
             do
             {
-                result = getAbsoluteDateInXDays(result, 1);
-                currentDayOfWeekAsInt = (int)result.DayOfWeek;
+                var currentDayOfWeekAsInt = (int)result.DayOfWeek;
+
+                //add a step to start with the next week
+                if (currentDayOfWeekAsInt == lastDayOfWeekAsInt)
+                {
+                    result = getAbsoluteDateInXDaysCore(result, 7 * (weekCount - 1));
+                }
+                do
+                {
+                    result = getAbsoluteDateInXDaysCore(result, 1);
+                    currentDayOfWeekAsInt = (int)result.DayOfWeek;
+                }
+                while (Array.Exists(sortedDays, x => x == currentDayOfWeekAsInt) == false);
             }
-            while (Array.Exists(sortedDays, x => x == currentDayOfWeekAsInt) == false);
+            while (result < _currentTime);
 
             return result;
         }
@@ -250,9 +254,13 @@ namespace Polenter.DesktopReminder.Tools
             {
                 return result;
             }
+            //each step counts from the start, so a day clamped in a short month is not carried on
+            var start = result;
+            var months = 0;
             do
             {
-                result = getAbsoluteDateInXMonthsCore(result, monthCount);
+                months += monthCount;
+                result = getAbsoluteDateInXMonthsCore(start, months);
             }
             while (result < _currentTime);
             return result;
@@ -298,9 +306,13 @@ namespace Polenter.DesktopReminder.Tools
             {
                 return result;
             }
+            //each step counts from the start, so a leap day clamped to the 28th is not carried on
+            var start = result;
+            var years = 0;
             do
             {
-                result = getAbsoluteDateInXYearsCore(result, yearCount);
+                years += yearCount;
+                result = getAbsoluteDateInXYearsCore(start, years);
             }
             while (result < _currentTime);
             return result;

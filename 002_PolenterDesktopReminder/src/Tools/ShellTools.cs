@@ -17,7 +17,7 @@ namespace Polenter.DesktopReminder.Tools
                 return;
             }
             var str = string.Format("/n, /select, \"{0}\"", filename);
-            Process.Start("explorer", str);
+            Process.Start("explorer", str)?.Dispose();
         }
 
         /// <summary>
