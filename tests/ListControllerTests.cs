@@ -53,6 +53,11 @@ namespace DesktopReminder.Tests
                 Assert.Same(items[0], controller.TopItem);
                 controller.TopItem = new Item();
                 Assert.Same(items[0], controller.TopItem);
+
+                // Scrolled sideways, no row starts in view and the list has no top row.
+                listView.Columns[0].Width = 1000;
+                UI.Get<ScrollBar>(listView, "h_scroll").Value = 100;
+                Assert.Null(controller.TopItem);
             }
         }
 

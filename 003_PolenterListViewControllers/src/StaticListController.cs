@@ -206,9 +206,8 @@ namespace Polenter.ListViewControllers
         {
             if (ListView.Items.Count == 0) return null;
             var item = ListView.TopItem;
-            // TopItem can be null in some views even when the list has items, and the dereference
-            // throws in that case.
-            return (T)item.Tag;
+            // TopItem can be null in some views even when the list has items.
+            return item == null ? null : (T)item.Tag;
         }
 
         protected override IList<T> GetSelectedItemsCore()
