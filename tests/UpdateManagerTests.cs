@@ -19,7 +19,7 @@ namespace DesktopReminder.Tests
 
         public UpdateServer(Version version)
         {
-            var description = "<Update><Title>DesktopReminder " + version + "</Title><Version>" + version + "</Version>"
+            var description = "<?xml version=\"1.0\" encoding=\"utf-8\"?><Update><Title>DesktopReminder " + version + "</Title><Version>" + version + "</Version>"
                 + "<Description>Better alarms</Description><DownloadUrl>setup.exe</DownloadUrl><Filename>setup.exe</Filename></Update>";
             listener.Prefixes.Add("http://127.0.0.1:18765/");
             listener.Start();

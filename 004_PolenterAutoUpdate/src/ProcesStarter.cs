@@ -19,7 +19,7 @@ namespace Polenter.AutoUpdate
         {
             string selectedFile = (string) state;
             string cmdArgs = string.Format("/n, /select, \"{0}\"", selectedFile);
-            Process.Start("explorer", cmdArgs);
+            Process.Start("explorer", cmdArgs)?.Dispose();
         }
 
         public static void OpenDirectoryInExplorer(string directory)
@@ -31,7 +31,7 @@ namespace Polenter.AutoUpdate
         {
             string path = (string) state;
             string cmdArgs = string.Format("\"{0}\"", path);
-            Process.Start("explorer", cmdArgs);
+            Process.Start("explorer", cmdArgs)?.Dispose();
         }
 
         public static void OpenFile(string fileName)
@@ -42,7 +42,7 @@ namespace Polenter.AutoUpdate
         private static void openFile(object state)
         {
             string path = (string) state;
-            Process.Start("explorer", string.Format("\"{0}\"", path));
+            Process.Start("explorer", string.Format("\"{0}\"", path))?.Dispose();
         }
 
         public static Process TryStartProcess(string filename, string arguments, bool hide)

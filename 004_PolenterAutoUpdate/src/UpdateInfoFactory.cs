@@ -18,7 +18,7 @@ namespace Polenter.AutoUpdate
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
                 doc.Load(stream);
-                XmlNode root = doc.FirstChild;
+                XmlNode root = doc.DocumentElement;
 
                 fillInfo(info, root);
 
