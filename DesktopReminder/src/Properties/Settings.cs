@@ -35,7 +35,7 @@ namespace Polenter.DesktopReminder.Properties
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
       {
-        this["CurrentDatabaseFilename"] = (object) value;
+        this["CurrentDatabaseFilename"] = value;
       }
     }
 
@@ -52,7 +52,7 @@ namespace Polenter.DesktopReminder.Properties
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
       {
-        this["ShowWeekNumbers"] = (object) value;
+        this["ShowWeekNumbers"] = value;
       }
     }
 
@@ -69,7 +69,7 @@ namespace Polenter.DesktopReminder.Properties
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
       {
-        this["FirstDayOfTheWeek"] = (object) value;
+        this["FirstDayOfTheWeek"] = value;
       }
     }
 
@@ -86,7 +86,7 @@ namespace Polenter.DesktopReminder.Properties
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
       {
-        this["MainFormLocation"] = (object) value;
+        this["MainFormLocation"] = value;
       }
     }
 
@@ -103,7 +103,7 @@ namespace Polenter.DesktopReminder.Properties
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
       {
-        this["MainFormSize"] = (object) value;
+        this["MainFormSize"] = value;
       }
     }
 
@@ -120,7 +120,7 @@ namespace Polenter.DesktopReminder.Properties
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
       {
-        this["AlwaysGrantMarkingAsDone"] = (object) value;
+        this["AlwaysGrantMarkingAsDone"] = value;
       }
     }
 
@@ -137,7 +137,7 @@ namespace Polenter.DesktopReminder.Properties
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
       {
-        this["Version"] = (object) value;
+        this["Version"] = value;
       }
     }
 
@@ -154,7 +154,7 @@ namespace Polenter.DesktopReminder.Properties
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
       {
-        this["MinimizeToTray"] = (object) value;
+        this["MinimizeToTray"] = value;
       }
     }
 
@@ -183,7 +183,7 @@ namespace Polenter.DesktopReminder.Properties
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
       {
-        this["IsMainFormMaximized"] = (object) value;
+        this["IsMainFormMaximized"] = value;
       }
     }
 
@@ -200,7 +200,7 @@ namespace Polenter.DesktopReminder.Properties
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
       {
-        this["CheckForUpdates"] = (object) value;
+        this["CheckForUpdates"] = value;
       }
     }
 
@@ -216,7 +216,7 @@ namespace Polenter.DesktopReminder.Properties
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
       {
-        this["LastUpdateDate"] = (object) value;
+        this["LastUpdateDate"] = value;
       }
     }
 

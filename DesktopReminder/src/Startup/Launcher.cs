@@ -42,7 +42,7 @@ namespace Startup
           reminderMainForm.WindowState = FormWindowState.Minimized;
         // This blocks until the main form closes, so the finally below runs only after the message
         // loop ends.
-        Application.Run((Form) reminderMainForm);
+        Application.Run(reminderMainForm);
       }
       finally
       {

@@ -128,7 +128,7 @@ namespace Polenter.DesktopReminder.Tools
 
         public static DaysOfWeek ConvertDaysOfWeekFromArray(int[] daysOfWeek)
         {
-            DaysOfWeek result = (DaysOfWeek)0;
+            DaysOfWeek result = 0;
             foreach (var dayOfWeek in daysOfWeek)
             {
                 if (dayOfWeek == 0)

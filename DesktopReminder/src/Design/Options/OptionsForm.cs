@@ -20,35 +20,35 @@ namespace Polenter.DesktopReminder.Design.Options
     /// <summary>
     /// Every control field starts as null and is usable only after InitializeComponent has run.
     /// </summary>
-    private IContainer components = (IContainer) null;
+    private IContainer components = null;
     /// <summary>
     /// Group for the start-up option, holding its label and check box.
     /// </summary>
-    private GroupBox startupGroupBox = (GroupBox) null;
-    private Label startupLabel = (Label) null;
-    private CheckBox startupCheckBox = (CheckBox) null;
+    private GroupBox startupGroupBox;
+    private Label startupLabel;
+    private CheckBox startupCheckBox;
     /// <summary>
     /// Group for the language choice, holding its label and combo box.
     /// </summary>
-    private GroupBox languageGroupBox = (GroupBox) null;
-    private ComboBox languageComboBox = (ComboBox) null;
-    private Label languageLabel = (Label) null;
+    private GroupBox languageGroupBox;
+    private ComboBox languageComboBox;
+    private Label languageLabel;
     /// <summary>
     /// Group for the data file, holding the text box, browse button and link label.
     /// </summary>
-    private GroupBox databaseGroupBox = (GroupBox) null;
-    private Label databaseLabel = (Label) null;
-    private LinkLabel databaseLinkLabel = (LinkLabel) null;
-    private Button browseButton = (Button) null;
-    private TextBox databaseTextBox = (TextBox) null;
+    private GroupBox databaseGroupBox;
+    private Label databaseLabel;
+    private LinkLabel databaseLinkLabel;
+    private Button browseButton;
+    private TextBox databaseTextBox;
     /// <summary>
     /// The update-check and tray check boxes each have a label beside them.
     /// </summary>
-    private CheckBox checkForUpdatesCheckBox = (CheckBox) null;
-    private Label updatesLabel = (Label) null;
-    private CheckBox minimizeToTrayCheckBox = (CheckBox) null;
-    private Label trayLabel = (Label) null;
-    private LinkLabel updatesLinkLabel = (LinkLabel) null;
+    private CheckBox checkForUpdatesCheckBox;
+    private Label updatesLabel;
+    private CheckBox minimizeToTrayCheckBox;
+    private Label trayLabel;
+    private LinkLabel updatesLinkLabel;
     /// <summary>
     /// Readonly, so it can be assigned only in the constructor and stays the same for the dialog's
     /// lifetime.

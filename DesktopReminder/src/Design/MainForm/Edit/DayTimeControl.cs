@@ -147,11 +147,11 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit
         {
             add
             {
-                this.myTimeChanged = (EventHandler)Delegate.Combine(this.myTimeChanged, value);
+                this.myTimeChanged += value;
             }
             remove
             {
-                this.myTimeChanged = (EventHandler)Delegate.Remove(this.myTimeChanged, value);
+                this.myTimeChanged -= value;
             }
         }
 

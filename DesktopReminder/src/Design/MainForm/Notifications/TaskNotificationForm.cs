@@ -25,7 +25,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Notifications
 
             fPostponedTasks = postponedTasks;
             fServices = services;
-            fTimeProvider = (ITimeProvider)services[typeof(ITimeProvider)];
+            fTimeProvider = services.GetService<ITimeProvider>();
             InitializeComponent();
 			// Caps the postpone interval at 24 hours, 59 minutes and 59 seconds.
 			timeSpanControl.Maximum = new TimeSpan(24, 59, 59);
