@@ -73,8 +73,7 @@ namespace Polenter.AutoUpdate
 
             try
             {
-                Process process = Process.Start(startInfo);
-                return process;
+                return Process.Start(startInfo);
             }
             catch (System.Exception ex)
             {

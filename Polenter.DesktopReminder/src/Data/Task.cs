@@ -170,8 +170,7 @@ namespace Polenter.DesktopReminder.Data
             {
                 if (_remindOffset == null)
                 {
-                    var timeOption = new TimeOptions(0, TimeUnit.Day);
-                    _remindOffset = timeOption;
+                    _remindOffset = new TimeOptions(0, TimeUnit.Day);
                 }
                 return _remindOffset;
             }

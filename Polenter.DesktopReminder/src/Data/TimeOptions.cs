@@ -76,8 +76,7 @@ namespace Polenter.DesktopReminder.Data
         /// </summary>
         public int GetDaysCount()
         {
-            var dayCount = getMultiplikator(Unit) * Count;
-            return dayCount;
+            return getMultiplikator(Unit) * Count;
         }
 
         private static int getMultiplikator(TimeUnit unit)

@@ -73,8 +73,7 @@ namespace Polenter.DesktopReminder.Tools
         /// </summary>
         public static int GetFirstDayOfWeekFromCurrentCulture()
         {
-            var firstDayOfTheWeek = Thread.CurrentThread.CurrentUICulture.DateTimeFormat.FirstDayOfWeek;
-            return (int)firstDayOfTheWeek;
+            return (int)Thread.CurrentThread.CurrentUICulture.DateTimeFormat.FirstDayOfWeek;
         }
 
         /// <summary>
@@ -88,8 +87,7 @@ namespace Polenter.DesktopReminder.Tools
 
         public static int GetDayOfTheWeekAsInt(DateTime today)
         {
-	        var week = today.DayOfWeek; //Sunday is 0
-            return (int) week;
+            return (int)today.DayOfWeek; //Sunday is 0
         }
 
 	    public static int[] ConvertDaysOfWeekToArray(DaysOfWeek taskDayOfWeek)
@@ -199,8 +197,7 @@ namespace Polenter.DesktopReminder.Tools
         public static int GetWeekOfYear(DateTime dateTime, DayOfWeek firstDayOfWeek)
         {
             CultureInfo ci = CultureInfo.CurrentUICulture;
-            var result = ci.Calendar.GetWeekOfYear(dateTime, ci.DateTimeFormat.CalendarWeekRule, firstDayOfWeek);
-            return result;
+            return ci.Calendar.GetWeekOfYear(dateTime, ci.DateTimeFormat.CalendarWeekRule, firstDayOfWeek);
         }
 
         public static DateTime GetDateOfTheFirstDayOfTheWeek(DateTime currentDate, int firstDayOfWeek)
@@ -210,9 +207,7 @@ namespace Polenter.DesktopReminder.Tools
             {
                 diff += 7;
             }
-            DateTime result = currentDate.AddDays(-diff);
-
-            return result;
+            return currentDate.AddDays(-diff);
         }
 
         public static DateTime GetDateFromDateAndTime(DateTime dateTime)
@@ -233,13 +228,11 @@ namespace Polenter.DesktopReminder.Tools
                 result.Append("-");
                 span = span.Negate();
             }
-            string hours;
             if (span.Days > 0)
             {
-                var days = span.Days.ToString();
-                result.Append(days + ".");
+                result.Append(span.Days + ".");
             }
-            hours = span.Hours.ToString().PadLeft(2, '0');
+            string hours = span.Hours.ToString().PadLeft(2, '0');
             string minutes = span.Minutes.ToString().PadLeft(2, '0');
             result.Append(string.Format("{0}{1}{2}{3}", hours, hourSuffix, minutes, minuteSuffix));
             return result.ToString();

@@ -16,8 +16,7 @@ namespace Polenter.DesktopReminder.Tools
             {
                 return;
             }
-            var str = string.Format("/n, /select, \"{0}\"", filename);
-            Process.Start("explorer", str)?.Dispose();
+            Process.Start("explorer", string.Format("/n, /select, \"{0}\"", filename))?.Dispose();
         }
 
         /// <summary>

@@ -21,8 +21,7 @@ namespace Polenter.DesktopReminder.Services.Core
             using (var stream = new FileStream(filename, FileMode.Open))
             {
                 var reminderFile = (ReminderFile)formatter.Deserialize(stream);
-                var savedTasks = reminderFile.Tasks;
-                return savedTasks;
+                return reminderFile.Tasks;
             }
         }
 

@@ -169,8 +169,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit
             {
                 // Only the Hours and Minutes parts are kept; days and seconds are dropped, e.g.
                 // 1.02:30:15 becomes 02:30.
-                int hours = value.Hours;
-                this.UpdateHourComboBoxes(hours);
+                this.UpdateHourComboBoxes(value.Hours);
                 this.UpdateMinuteComboBoxes(value.Minutes);
             }
         }

@@ -86,8 +86,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Notifications
 				// two minutes later instead of dropping it.
 				if (fTask.DayTimeOptions.Alarm.RepeatingInterval.TotalSeconds < 1)
 				{
-					TimeSpan timeSpan = TimeSpan.FromMinutes(2);
-					fPostponedTasks[fTask]=fTimeProvider.GetCurrentTime().Add(timeSpan);
+					fPostponedTasks[fTask]=fTimeProvider.GetCurrentTime().Add(TimeSpan.FromMinutes(2));
 				}
 			}
 		}
@@ -122,8 +121,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Notifications
 					AppHelpers.ShowTaskDetails(fTask, fServices);
 					break;
 				case TaskLeftClickBehavior.PostponeLikeIgnore:
-					TimeSpan timeSpan = TimeSpan.FromMinutes(2);
-					fPostponedTasks[fTask]=fTimeProvider.GetCurrentTime().Add(timeSpan);
+					fPostponedTasks[fTask]=fTimeProvider.GetCurrentTime().Add(TimeSpan.FromMinutes(2));
 					break;
 				case TaskLeftClickBehavior.SetTaskAsDone:
 					// The task is marked done before the event is raised, so listeners see the
