@@ -95,31 +95,31 @@ namespace Polenter.DesktopReminder.Tools
             var days = new List<int>();
             if ((taskDayOfWeek & DaysOfWeek.Sunday) > 0) //Sunday = 2^1
             {
-                days.Add(0);
+                days.Add((int)DayOfWeek.Sunday);
             }
             if ((taskDayOfWeek & DaysOfWeek.Monday) > 0)//Monday = 2^2
             {
-                days.Add(1);
+                days.Add((int)DayOfWeek.Monday);
             }
             if ((taskDayOfWeek & DaysOfWeek.Tuesday) > 0)//Tuesday  = 2^3
             {
-                days.Add(2);
+                days.Add((int)DayOfWeek.Tuesday);
             }
             if ((taskDayOfWeek & DaysOfWeek.Wednesday) > 0)//Wednesday = 2^4
             {
-                days.Add(3);
+                days.Add((int)DayOfWeek.Wednesday);
             }
             if ((taskDayOfWeek & DaysOfWeek.Thursday) > 0)//Thursday = 2^5
             {
-                days.Add(4);
+                days.Add((int)DayOfWeek.Thursday);
             }
             if ((taskDayOfWeek & DaysOfWeek.Friday) > 0)//Friday = 2^6
             {
-                days.Add(5);
+                days.Add((int)DayOfWeek.Friday);
             }
             if ((taskDayOfWeek & DaysOfWeek.Saturday) > 0)//Saturday = 2^7
             {
-                days.Add(6);
+                days.Add((int)DayOfWeek.Saturday);
             }
             return days.ToArray();
         }
@@ -129,31 +129,31 @@ namespace Polenter.DesktopReminder.Tools
             DaysOfWeek result = 0;
             foreach (var dayOfWeek in daysOfWeek)
             {
-                if (dayOfWeek == 0)
+                if (dayOfWeek == (int)DayOfWeek.Sunday)
                 {
                     result |= DaysOfWeek.Sunday;
                 }
-                if (dayOfWeek == 1)
+                if (dayOfWeek == (int)DayOfWeek.Monday)
                 {
                     result |= DaysOfWeek.Monday;
                 }
-                if (dayOfWeek == 2)
+                if (dayOfWeek == (int)DayOfWeek.Tuesday)
                 {
                     result |= DaysOfWeek.Tuesday;
                 }
-                if (dayOfWeek == 3)
+                if (dayOfWeek == (int)DayOfWeek.Wednesday)
                 {
                     result |= DaysOfWeek.Wednesday;
                 }
-                if (dayOfWeek == 4)
+                if (dayOfWeek == (int)DayOfWeek.Thursday)
                 {
                     result |= DaysOfWeek.Thursday;
                 }
-                if (dayOfWeek == 5)
+                if (dayOfWeek == (int)DayOfWeek.Friday)
                 {
                     result |= DaysOfWeek.Friday;
                 }
-                if (dayOfWeek == 6)
+                if (dayOfWeek == (int)DayOfWeek.Saturday)
                 {
                     result |= DaysOfWeek.Saturday;
                 }

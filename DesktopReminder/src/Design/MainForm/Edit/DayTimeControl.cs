@@ -57,7 +57,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit
             {
                 // Index i stays the 24-hour hour, so SelectedIndex means the same hour in both
                 // formats.
-                for (int i = 0; i < 0x18; i++)
+                for (int i = 0; i < 24; i++)
                 {
                     // Hours 0 and 12 show as 12: index 0 is "12 AM", 12 is "12 PM", 13 is "1 PM".
                     int hour = ((i % 12) == 0) ? 12 : (i % 12);
@@ -66,7 +66,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit
             }
             else
             {
-                for (int j = 0; j < 0x18; j++)
+                for (int j = 0; j < 24; j++)
                 {
                     this.hourComboBox.Items.Add(j);
                 }
