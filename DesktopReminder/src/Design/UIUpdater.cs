@@ -49,16 +49,16 @@ namespace Polenter.DesktopReminder.Design
         }
 
 
-        private static int CompareControlPairsTopPosAsc(UIUpdateEntry first, UIUpdateEntry last)
+        private static int CompareControlPairsTopPosAsc(UIUpdateEntry first, UIUpdateEntry second)
         {
-            return first.GetOrder().CompareTo(last.GetOrder());
+            return first.GetOrder().CompareTo(second.GetOrder());
         }
 
         /// <summary>
         /// Positions are summed down the nesting, so a child at Top 5 in a panel at Top 100 sorts
         /// at 105.
         /// </summary>
-        private void GetUpdatableControls(Control.ControlCollection controls, int verticalOffset, ICollection<UIUpdateEntry> updatetableControls)
+        private void GetUpdatableControls(Control.ControlCollection controls, int verticalOffset, ICollection<UIUpdateEntry> updateableControls)
         {
             foreach (Control c in controls)
             {
@@ -67,11 +67,11 @@ namespace Polenter.DesktopReminder.Design
                 // handle.
                 if (updateable != null)
                 {
-                    updatetableControls.Add(new UIUpdateEntry(c.Top + verticalOffset, updateable));
+                    updateableControls.Add(new UIUpdateEntry(c.Top + verticalOffset, updateable));
                 }
                 else
                 {
-                    this.GetUpdatableControls(c.Controls, c.Top + verticalOffset, updatetableControls);
+                    this.GetUpdatableControls(c.Controls, c.Top + verticalOffset, updateableControls);
                 }
             }
         }

@@ -110,10 +110,10 @@ namespace Polenter.DesktopReminder.Services
 
 		public void CheckForUpdateDelayed(int delaySeconds)
 		{
-			InitilizeTimer(delaySeconds);
+			InitializeTimer(delaySeconds);
 		}
 
-			void InitilizeTimer(int delaySeconds)
+			void InitializeTimer(int delaySeconds)
 			{
 				_timerCheckForSilentUpdate = new Timer();
 				_timerCheckForSilentUpdate.Interval = delaySeconds * 1000;

@@ -79,9 +79,9 @@ namespace Startup
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private static void HandleArguments(string[] e)
+    private static void HandleArguments(string[] args)
     {
-      SilentStarter.Initialize(e);
+      SilentStarter.Initialize(args);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -17,14 +17,14 @@ namespace Polenter.DesktopReminder.Design.Options
             }
             set
             {
-                LoadAutoStart(value);
+                WriteAutoStart(value);
             }
         }
 
         /// <summary>
         /// Zapisuje/usuwa do/z rejestru adres programu, która ma się uruchamiać po zalogowaniu.
         /// </summary>
-        private void LoadAutoStart(bool runAfterStart)
+        private void WriteAutoStart(bool runAfterStart)
         {
             // rejestry
             RegistryKey appkey;

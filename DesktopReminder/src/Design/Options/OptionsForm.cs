@@ -254,7 +254,7 @@ namespace Polenter.DesktopReminder.Design.Options
     /// Runs when the dialog is first loaded, before it is shown.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void OptionsForm_Load(object e, EventArgs @as)
+    private void OptionsForm_Load(object sender, EventArgs e)
     {
       this.LoadOptions();
     }
@@ -263,7 +263,7 @@ namespace Polenter.DesktopReminder.Design.Options
     /// Runs after the dialog has closed, so its controls can no longer be shown to the user.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void OptionsForm_FormClosed(object e, FormClosedEventArgs @as)
+    private void OptionsForm_FormClosed(object sender, FormClosedEventArgs e)
     {
     }
 
@@ -271,7 +271,7 @@ namespace Polenter.DesktopReminder.Design.Options
     /// Handler for the browse button next to the data-file text box.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void BrowseButton_Click(object e, EventArgs @as)
+    private void BrowseButton_Click(object sender, EventArgs e)
     {
       string filename = this.services.GetService<DatabaseBrowser>().Open(this.databaseTextBox.Text);
       if (filename != null)
@@ -296,12 +296,12 @@ namespace Polenter.DesktopReminder.Design.Options
     /// changed.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void CheckBox_CheckedChanged(object e, EventArgs @as)
+    private void CheckBox_CheckedChanged(object sender, EventArgs e)
     {
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void DatabaseLinkLabel_LinkClicked(object e, LinkLabelLinkClickedEventArgs @as)
+    private void DatabaseLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
       ShellTools.ShowFileInExplorer(this.databaseTextBox.Text);
     }
@@ -311,14 +311,14 @@ namespace Polenter.DesktopReminder.Design.Options
     /// FormClosingEventArgs.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void OptionsForm_FormClosing(object e, FormClosingEventArgs @as)
+    private void OptionsForm_FormClosing(object sender, FormClosingEventArgs e)
     {
       if (this.DialogResult == DialogResult.OK)
         this.SaveOptions();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void UpdatesLinkLabel_LinkClicked(object e, LinkLabelLinkClickedEventArgs @as)
+    private void UpdatesLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
       this.services.GetService<UpdateHandler>().CheckForUpdateVerbosely();
     }

@@ -23,14 +23,14 @@ namespace Polenter.DesktopReminder.Services.Core
         /// put back on close.
         /// </summary>
         private readonly ServiceDictionary services;
-        private readonly Form maindowForm;
+        private readonly Form mainForm;
         private readonly IList<TaskNotificationForm> taskDialogForms;
         private readonly Dictionary<Task, DateTime> pausedTimers;
 
         public SimpleDialogTaskNotifier(ServiceDictionary services, Form mainForm)
         {
             this.services = services;
-            maindowForm = mainForm;
+            this.mainForm = mainForm;
 
             taskDialogForms = new List<TaskNotificationForm>();
             pausedTimers = new Dictionary<Task, DateTime>();
@@ -39,7 +39,7 @@ namespace Polenter.DesktopReminder.Services.Core
         public void ShowNotification(Task task)
         {
             // FirstOrDefault gives null when no dialog exists, and IndexOf(null) then returns -1.
-            var indexOf = taskDialogForms.IndexOf(EnumerableExtensions.FirstOrDefault<TaskNotificationForm>(taskDialogForms, f => f.Task == task));
+            var indexOf = taskDialogForms.IndexOf(Enumerable.FirstOrDefault<TaskNotificationForm>(taskDialogForms, f => f.Task == task));
             // is not shown
             if (indexOf == -1)
             {
@@ -49,7 +49,7 @@ namespace Polenter.DesktopReminder.Services.Core
                 TaskFormClosing(task);
                 form.FormClosed += DialogClosed;
                 taskDialogForms.Add(form);
-                maindowForm.AddOwnedForm(form);
+                mainForm.AddOwnedForm(form);
                 form.Show();
                 //Speech the notification, if need to do so
                 if (task.SpeechEnabled)
@@ -74,7 +74,7 @@ namespace Polenter.DesktopReminder.Services.Core
         }
         public bool IsNotificationShown(Task task)
         {
-            var indexOf = taskDialogForms.IndexOf(EnumerableExtensions.FirstOrDefault<TaskNotificationForm>(taskDialogForms, f => f.Task == task));
+            var indexOf = taskDialogForms.IndexOf(Enumerable.FirstOrDefault<TaskNotificationForm>(taskDialogForms, f => f.Task == task));
             return (indexOf != -1);
         }
 

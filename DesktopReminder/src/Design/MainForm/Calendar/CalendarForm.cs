@@ -38,9 +38,9 @@ namespace Polenter.DesktopReminder.Design.MainForm.Calendar
 
         public DateTime Date { get; set; }
 
-        private void SetMonthCalendarDateFromLinkDate(DateTime e)
+        private void SetMonthCalendarDateFromLinkDate(DateTime date)
         {
-            monthCalendarControl.SetDate(e);
+            monthCalendarControl.SetDate(date);
         }
 
         private DateTime GetDateFromLinkText()

@@ -19,12 +19,12 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit
             this.TwelveHourTimeFormat = false;
         }
 
-        private void cmbHours_SelectedValueChanged(object sender, EventArgs e)
+        private void hourComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.OnTimeChanged(e);
         }
 
-        private void cmbMinutes_SelectedValueChanged(object sender, EventArgs e)
+        private void minuteComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.OnTimeChanged(e);
         }
@@ -101,7 +101,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit
             this.minuteComboBox.Name = "minuteComboBox";
             this.minuteComboBox.Size = new System.Drawing.Size(42, 21);
             this.minuteComboBox.TabIndex = 6;
-            this.minuteComboBox.SelectedIndexChanged += new EventHandler(this.cmbMinutes_SelectedValueChanged);
+            this.minuteComboBox.SelectedIndexChanged += new EventHandler(this.minuteComboBox_SelectedIndexChanged);
             this.hourComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.hourComboBox.Dock = DockStyle.Left;
             this.hourComboBox.FormattingEnabled = true;
@@ -110,7 +110,7 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit
             this.hourComboBox.Name = "hourComboBox";
             this.hourComboBox.Size = new System.Drawing.Size(42, 21);
             this.hourComboBox.TabIndex = 5;
-            this.hourComboBox.SelectedIndexChanged += new EventHandler(this.cmbHours_SelectedValueChanged);
+            this.hourComboBox.SelectedIndexChanged += new EventHandler(this.hourComboBox_SelectedIndexChanged);
             this.sepLabel.AutoSize = true;
             this.sepLabel.Dock = DockStyle.Left;
             this.sepLabel.Location = new System.Drawing.Point(42, 0);
@@ -131,16 +131,16 @@ namespace Polenter.DesktopReminder.Design.MainForm.Edit
             this.FillMinuteComboBoxes();
             this.Time = new TimeSpan();
         }
-        private void UpdateHourComboBoxes(int p_hours)
+        private void UpdateHourComboBoxes(int hours)
         {
             // Wraps into 0..23 so any hour count maps to a valid index.
-            this.hourComboBox.SelectedIndex = p_hours % 24;
+            this.hourComboBox.SelectedIndex = hours % 24;
         }
 
-        private void UpdateMinuteComboBoxes(int p_minutes)
+        private void UpdateMinuteComboBoxes(int minutes)
         {
             // Wraps into 0..59 so any minute count maps to a valid index.
-            this.minuteComboBox.SelectedIndex = p_minutes % 60;
+            this.minuteComboBox.SelectedIndex = minutes % 60;
         }
 
         public event EventHandler TimeChanged
