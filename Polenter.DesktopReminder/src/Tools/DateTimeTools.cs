@@ -177,21 +177,21 @@ namespace Polenter.DesktopReminder.Tools
                 firstDayOfTheWeek = GetFirstDayOfWeekFromCurrentCulture();
             }
 
-            var dowBeforeFistDoW = new List<int>();
-            var dowAfterFistDoW = new List<int>();
+            var dowBeforeFirstDoW = new List<int>();
+            var dowAfterFirstDoW = new List<int>();
             foreach (var dayOfWeek in daysOfWeek)
             {
                 if (dayOfWeek < firstDayOfTheWeek)
                 {
-                    dowBeforeFistDoW.Add(dayOfWeek);
+                    dowBeforeFirstDoW.Add(dayOfWeek);
                 }
                 else
                 {
-                    dowAfterFistDoW.Add(dayOfWeek);
+                    dowAfterFirstDoW.Add(dayOfWeek);
                 }
             }
-            dowAfterFistDoW.AddRange(dowBeforeFistDoW);
-            return dowAfterFistDoW.ToArray();
+            dowAfterFirstDoW.AddRange(dowBeforeFirstDoW);
+            return dowAfterFirstDoW.ToArray();
         }
 
         public static int GetWeekOfYear(DateTime dateTime, DayOfWeek firstDayOfWeek)
